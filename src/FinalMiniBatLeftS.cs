@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets._2D;
 
 public partial class FinalMiniBatLeftS : MonoBehaviour
 {

@@ -1,0 +1,35 @@
+// Stand-in for the Unity engine's UI: texts, images, sliders and buttons keep what the scripts
+// set; a slider keeps its value within its range.
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+    }
+
+    public class Selectable : Behaviour
+    {
+        public bool interactable = true;
+    }
+
+    public class Button : Selectable { }
+
+    public class Slider : Selectable
+    {
+        float min, max = 1, current;
+
+        public float minValue { get => min; set { min = value; this.value = current; } }
+        public float maxValue { get => max; set { max = value; this.value = current; } }
+        public float value { get => current; set => current = Mathf.Clamp(value, min, max); }
+    }
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 8: the HUD, blood meter and extra-life milestones that every level manager keeps.</summary>
+public class HudTests : WorldTest
+{
+    static GameManagerLevelFour Manager()
+    {
+        var gm = Make<GameManagerLevelFour>("GameManager");
+        gm.myPointsGUI = Label();
+        gm.myRetrysGUI = Label();
+        gm.myCoinGUI = Label();
+        gm.myScoreGUI = Label();
+        gm.myBloodGUI = Meter();
+        return gm;
+    }
+
+    [Fact]
+    public void SavedCountsShowAndKillsAndBloodAddUp()
+    {
+        PlayerPrefs.SetInt("Kills", 7);
+        PlayerPrefs.SetInt("Points", 300);
+        PlayerPrefs.SetInt("Retrys", 2);
+        PlayerPrefs.SetInt("Diamonds", 4);
+        var gm = Manager();
+        World.Step();
+        Assert.Equal(("7", "300", "2", "4"), (gm.myScoreGUI.text, gm.myPointsGUI.text, gm.myRetrysGUI.text, gm.myCoinGUI.text));
+
+        gm.GmAddScore();
+        Assert.Equal("8", gm.myScoreGUI.text);
+        Assert.Equal(8, PlayerPrefs.GetInt("Kills"));
+
+        for (int i = 0; i < 60; i++) { gm.AddBloodPoints(); World.Step(); }
+        Assert.Equal(100, gm.myBloodMeter);
+        Assert.Equal(100, gm.myBloodGUI.value);
+        NoErrors();
+    }
+
+    [Fact]
+    public void EachMilestoneGrantsOneLifeInTurn()
+    {
+        PlayerPrefs.SetInt("CheckRetrys", 4);
+        PlayerPrefs.SetInt("Points", 9990);
+        var gm = Manager();
+        World.Step();
+        gm.AddScorePointsSmall();
+        World.Step();
+        Assert.True(gm.rewardOne);
+        gm.AddScorePointsSmall();
+        Assert.Equal(1, PlayerPrefs.GetInt("Retrys"));
+        Assert.Equal("1", gm.myRetrysGUI.text);
+        Assert.Equal(3, PlayerPrefs.GetInt("CheckRetrys"));
+
+        gm.AddScorePointsBig();
+        World.Step();
+        Assert.False(gm.rewardOne);
+        Assert.False(gm.rewardTwo);
+        Assert.Equal(1, PlayerPrefs.GetInt("Retrys"));
+    }
+}
