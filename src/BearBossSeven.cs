@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class BearBossSeven : MonoBehaviour
 {
+    private Color origColor;
     /// <summary>
     /// Number of FixedUpdate steps the hit material stays on. It is reset to 2 after each flash.
     /// </summary>

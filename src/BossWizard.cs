@@ -3,6 +3,8 @@ using UnityEngine.UI;
 
 public partial class BossWizard : MonoBehaviour
 {
+    private Color myColor;
+    private Color myOriginalC;
     /// <summary>
     /// Bat spawning runs in three phases: the left side first, then the right side, then both
     /// sides. Each phase counts down in physics steps before it starts.

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 
 public partial class EpicHeadLeft : MonoBehaviour
 {
+    private Color origColor;
     public Material material;
     public Material spriteMaterial;
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public partial class EpicHeadRight : MonoBehaviour
 {
+    private Color origColor;
     public Material material;
     public Material spriteMaterial;
     private Rigidbody2D myRB;

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class FBShield : MonoBehaviour
 {
+    private Color origColor;
     private SpriteRenderer mySR;
 
     private bool intro = true;

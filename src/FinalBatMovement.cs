@@ -5,6 +5,7 @@ using UnityEngine.UI;
 
 public partial class FinalBatMovement : MonoBehaviour
 {
+    private Color origColor;
     /// <summary>
     /// Boss state machine driven from FixedUpdate. Every timer below counts fixed steps, not
     /// seconds; at Unity's default 0.02 s step, 50 ticks make one second.

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 public partial class FinalMiniBatLeftS : MonoBehaviour
 {
+	private Color origColor;
 
 	public int health;
 	private Rigidbody2D myRB;

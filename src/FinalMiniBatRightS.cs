@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class FinalMiniBatRightS : MonoBehaviour {
+	private Color origColor;
 	/// <summary>
 	/// Subtracted per hit in OnTriggerEnter2D. The enemy dies on the first FixedUpdate where this
 	/// is zero or less.

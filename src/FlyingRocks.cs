@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class FlyingRocks : MonoBehaviour {
+	private Color myColor;
+	private Color myOriginalC;
 	public int health;
 	private int gotHit = 2;
 	private bool hit;

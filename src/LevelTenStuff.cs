@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public partial class LevelTenStuff : MonoBehaviour {
+    private Color flashScreenOrigColor;
 
     /// <summary>
     /// Awake places this object 7 units left of CenterScreen before any Start runs.

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class LightBallMini : MonoBehaviour {
+	private Color origColor;
 
 	// Use this for initialization
 	void Start () {

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public partial class LightBallScript : MonoBehaviour {
+	private Color origColor;
 
 	void Start () {
         mySR = GetComponent<SpriteRenderer>();

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 public partial class MORHBAT : MonoBehaviour
 {
+    private Color origColor;
     public int health;
     SpriteRenderer mySR;
     Rigidbody2D myRB;

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public partial class MenuSKULL : MonoBehaviour {
+    private Color origColor;
 
     /// <summary>
     /// Shared by the SKULL and Eyes objects. Only SKULL gets a Rigidbody2D and the bobbing motion.

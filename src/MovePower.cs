@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class MovePower : MonoBehaviour {
+	private Color myC;
 	private GameObject player;
 	private Transform powerObject;
 	private bool playerContact;

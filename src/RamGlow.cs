@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class RamGlow : MonoBehaviour {
+    private Color myColor;
+    private Color myOriginalC;
     private Rigidbody2D myRB;
     private SpriteRenderer mySR;
     public int health;

@@ -2,6 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class SandBoss : MonoBehaviour {
+    private Color myColor;
+    private Color origColor;
     public Material material;
     public Material spriteMaterial;
     public Slider healthBar;

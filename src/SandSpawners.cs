@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class SandSpawners : MonoBehaviour {
+    private Color origColor;
 
     /// <summary>
     /// Vertical offset above this spawner where WARNING is placed.

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class SandSpawnersBoss : MonoBehaviour {
+    private Color origColor;
     public Material material;
     public Material spriteMaterial;
     int gotHit = 5;

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class SandSpawnersD : MonoBehaviour {
+    private Color origColor;
     public float disFromMe;
     public GameObject WARNING;
     public Material material;

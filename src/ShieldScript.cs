@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class ShieldScript : MonoBehaviour {
+    private Color origColor;
     public Material material;
     public Material spriteMaterial;
     public float health;

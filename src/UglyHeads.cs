@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class UglyHeads : MonoBehaviour {
+    private Color origColor;
 
     public int health;
 

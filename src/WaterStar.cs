@@ -2,6 +2,7 @@ using UnityEngine;
 
 
 public partial class WaterStar : MonoBehaviour {
+    private Color origColor;
 
     SpriteRenderer enemySR;
     /// <summary>

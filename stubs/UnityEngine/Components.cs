@@ -117,6 +117,9 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out var value) && value;
+
+        /// <summary>Restarts a state's animation; nothing is animated here.</summary>
+        public void Play(int stateNameHash) { }
     }
 
     public class Animation : Behaviour { }
