@@ -23,6 +23,46 @@ public abstract class WorldTest
         return go;
     }
 
+    /// <summary>A prefab (outside the scene) with a box collider, copied by the scripts that fire or spawn it.</summary>
+    protected static GameObject Prefab(string name, string tag = "Untagged", params Type[] components)
+    {
+        var go = World.Prefab(name, components);
+        go.tag = tag;
+        go.AddComponent<Rigidbody2D>();
+        go.AddComponent<SpriteRenderer>();
+        go.AddComponent<BoxCollider2D>();
+        return go;
+    }
+
+    /// <summary>
+    /// "BlueHeadPlayer" with the HUD objects its Start looks up, a laser spot one unit ahead, its
+    /// shot prefabs, and its intro walk ending at endIntroX.
+    /// </summary>
+    protected static MyController Player(float x = 0, float endIntroX = 0)
+    {
+        foreach (var icon in new[] { "HealthImageOne", "HealthImageTwo", "HealthImageThree", "HealthImageFour", "HealthImageFive" })
+            Make(icon);
+        foreach (var hud in new[] { "PlayerHasMedalion", "PlayerBeatFirstBoss", "PlayerHasShield" })
+            Make<SpriteRenderer>(hud);
+        if (!GameObject.Find("GameManager")) Make("GameManager");
+        var go = Body("BlueHeadPlayer", "Player", x, 0);
+        var player = go.AddComponent<MyController>();
+        player.moveSpeed = 5;
+        player.endIntro = Make("EndIntro").transform;
+        player.endIntro.position = new Vector3(endIntroX, 0);
+        player.laserSpot = Make("LaserSpot").transform;
+        player.laserSpot.parent = go.transform;
+        player.laserSpot.localPosition = new Vector3(1, 0);
+        player.redLaser = Prefab("RedLaser", "Lazer");
+        player.redLaserLeft = Prefab("RedLaserLeft", "Lazer");
+        player.powerLaser = Prefab("PowerLaser", "PowerLazer");
+        player.powerLaserLeft = Prefab("PowerLaserLeft", "PowerLazer");
+        player.hitSpark = World.Prefab("HitSpark");
+        return player;
+    }
+
+    protected static int Count(string name) => World.FindAll(name).Count;
+
     protected static Text Label(string name = "Label") => Make<Text>(name);
 
     protected static Slider Meter(string name = "Meter") => Make<Slider>(name);

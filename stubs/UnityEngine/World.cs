@@ -63,6 +63,10 @@ namespace UnityEngine
             sceneNames[index] = name;
         }
 
+        /// <summary>Every active object in the scene with this name, in the order they were made.</summary>
+        public static List<GameObject> FindAll(string name) =>
+            objects.Where(o => !o.isPrefab && o.name == name && o.activeInHierarchy).ToList();
+
         public static void SetAxis(string name, float value) => axes[name] = value;
 
         public static void SetButton(string name, bool down)

@@ -8,7 +8,7 @@ using UnityStandardAssets.CrossPlatformInput;
 /// Player controller: auto-run intro, movement, lasers with alternating slashes, health icons, and
 /// shield regeneration.
 /// </summary>
-public class OneLFourController : MonoBehaviour {
+public class MyController : MonoBehaviour {
 
     public float moveSpeed;
     private Rigidbody2D myRB;
@@ -19,7 +19,7 @@ public class OneLFourController : MonoBehaviour {
     public GameObject powerLaserLeft;
     public GameObject redHeadSpot;
 
-    private bool facingLeft;
+    public bool facingLeft;
     private bool canShoot;
     private bool orangeSource;
     private bool greenSource;
@@ -36,7 +36,10 @@ public class OneLFourController : MonoBehaviour {
     public GameObject bossIcon;
     public GameObject bossTwoObject;
     public GameObject bossThreeObject;
-    private bool canTurn;
+    public bool canTurn;
+    public bool caught;
+    public bool firstAttack, secondAttack;
+    public bool bossDead;
 
     public bool invincible;
     public int health;
@@ -84,6 +87,9 @@ public class OneLFourController : MonoBehaviour {
         intro = true;
         myRB = GetComponent<Rigidbody2D>();
         canTurn = true;
+        // The attack chosen in the menu: "Normal" 2 is the first attack, 1 the second.
+        firstAttack = PlayerPrefs.GetInt("Normal") == 2;
+        secondAttack = PlayerPrefs.GetInt("Normal") == 1;
 
 
         // Starts at 5 to match the five health icons removed one per hit.
@@ -117,7 +123,7 @@ public class OneLFourController : MonoBehaviour {
         if (bossThreeObject) {
             playerHasShield = true;
             Instantiate(playerShield, transform.position, Quaternion.identity);
-            shieldSR = GameObject.Find("WPlayerShield").GetComponent<SpriteRenderer>();
+            shieldSR = GameObject.Find("WPlayerShield(Clone)").GetComponent<SpriteRenderer>();
             cHECK = true;
         } else {
             cHECK = false;
@@ -129,6 +135,10 @@ public class OneLFourController : MonoBehaviour {
         if (health <= 0) {
             Time.timeScale = 0.3f;
             Destroy(gameObject, .5f);
+        }
+        // The level's boss is gone: back to the menu, where the Stage key just saved opens the next level.
+        if (bossDead) {
+            Application.LoadLevel("main_menu");
         }
         if (intro) {
             //Animate
