@@ -4,17 +4,6 @@ using Xunit;
 /// <summary>Job 8: the HUD, blood meter and extra-life milestones that every level manager keeps.</summary>
 public class HudTests : WorldTest
 {
-    static GameManagerLevelFour Manager()
-    {
-        var gm = Make<GameManagerLevelFour>("GameManager");
-        gm.myPointsGUI = Label();
-        gm.myRetrysGUI = Label();
-        gm.myCoinGUI = Label();
-        gm.myScoreGUI = Label();
-        gm.myBloodGUI = Meter();
-        return gm;
-    }
-
     [Fact]
     public void SavedCountsShowAndKillsAndBloodAddUp()
     {
@@ -22,7 +11,7 @@ public class HudTests : WorldTest
         PlayerPrefs.SetInt("Points", 300);
         PlayerPrefs.SetInt("Retrys", 2);
         PlayerPrefs.SetInt("Diamonds", 4);
-        var gm = Manager();
+        var gm = Manager<GameManagerLevelFour>();
         World.Step();
         Assert.Equal(("7", "300", "2", "4"), (gm.myScoreGUI.text, gm.myPointsGUI.text, gm.myRetrysGUI.text, gm.myCoinGUI.text));
 
@@ -41,7 +30,7 @@ public class HudTests : WorldTest
     {
         PlayerPrefs.SetInt("CheckRetrys", 4);
         PlayerPrefs.SetInt("Points", 9990);
-        var gm = Manager();
+        var gm = Manager<GameManagerLevelFour>();
         World.Step();
         gm.AddScorePointsSmall();
         World.Step();

@@ -34,8 +34,7 @@ public class PlayerTests : WorldTest
     [Fact]
     public void EnemyHitsCostHealthAndIconsUntilTheLevelReturnsToTheMenu()
     {
-        var gm = Make<GMLevelSeven>("GameManager");
-        gm.myPointsGUI = Label(); gm.myRetrysGUI = Label(); gm.myCoinGUI = Label(); gm.myScoreGUI = Label(); gm.myBloodGUI = Meter();
+        Manager<GMLevelSeven>();
         var player = Player();
         World.Step();
         var enemy = Body("Bat", "Enemy", 0, 0);

@@ -63,6 +63,25 @@ public abstract class WorldTest
 
     protected static int Count(string name) => World.FindAll(name).Count;
 
+    /// <summary>The level's manager on "GameManager", with a fresh text or slider in each of its HUD fields.</summary>
+    protected static T Manager<T>() where T : MonoBehaviour
+    {
+        var gm = Make<T>("GameManager");
+        foreach (var field in typeof(T).GetFields())
+            if (field.FieldType == typeof(Text)) field.SetValue(gm, Label(field.Name));
+            else if (field.FieldType == typeof(Slider)) field.SetValue(gm, Meter(field.Name));
+        return gm;
+    }
+
+    /// <summary>A player's shot of this tag that appears at a point for one step and goes.</summary>
+    protected static void Shoot(string tag, Vector3 at, int steps = 1)
+    {
+        var shot = Body("Shot", tag, at.x, at.y, 0.2f);
+        World.Step(steps);
+        UnityEngine.Object.Destroy(shot);
+        World.Step();
+    }
+
     protected static Text Label(string name = "Label") => Make<Text>(name);
 
     protected static Slider Meter(string name = "Meter") => Make<Slider>(name);
