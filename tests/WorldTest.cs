@@ -23,15 +23,40 @@ public abstract class WorldTest
         return go;
     }
 
-    /// <summary>A prefab (outside the scene) with a box collider, copied by the scripts that fire or spawn it.</summary>
-    protected static GameObject Prefab(string name, string tag = "Untagged", params Type[] components)
+    /// <summary>A prefab (outside the scene) with a body and a sprite, copied by the scripts that fire or spawn it.</summary>
+    protected static GameObject Prefab(string name, string tag, params Type[] components)
     {
-        var go = World.Prefab(name, components);
+        var go = World.Prefab(name, typeof(Rigidbody2D), typeof(SpriteRenderer));
         go.tag = tag;
-        go.AddComponent<Rigidbody2D>();
-        go.AddComponent<SpriteRenderer>();
-        go.AddComponent<BoxCollider2D>();
+        foreach (var type in components) go.AddComponent(type);
         return go;
+    }
+
+    /// <summary>The power an enemy drops: a blinking MovePower with the pickup that gives blood and points on a child.</summary>
+    protected static GameObject PowerDrop(bool big)
+    {
+        var drop = Prefab(big ? "PowerNewBig" : "PowerNewSmall", "Untagged", typeof(CircleCollider2D), typeof(MovePower));
+        var give = World.Prefab("Give", typeof(BoxCollider2D));
+        give.transform.parent = drop.transform;
+        var fx = World.Prefab("PowerFX");
+        if (big) give.AddComponent<GivePlayerBigPower>().powerFX = fx;
+        else give.AddComponent<GivePlayerSmallPower>().powerFX = fx;
+        return drop;
+    }
+
+    /// <summary>"Main Camera" with the body the scripts read, scrolling right at speed.</summary>
+    protected static GameObject Camera(float speed = 0)
+    {
+        var cam = Make("Main Camera", typeof(Rigidbody2D), typeof(Camera));
+        cam.GetComponent<Rigidbody2D>().velocity = new Vector2(speed, 0);
+        return cam;
+    }
+
+    protected static GameObject Marker(float x, float y = 0)
+    {
+        var marker = Make("Marker");
+        marker.transform.position = new Vector3(x, y);
+        return marker;
     }
 
     /// <summary>
@@ -53,10 +78,10 @@ public abstract class WorldTest
         player.laserSpot = Make("LaserSpot").transform;
         player.laserSpot.parent = go.transform;
         player.laserSpot.localPosition = new Vector3(1, 0);
-        player.redLaser = Prefab("RedLaser", "Lazer");
-        player.redLaserLeft = Prefab("RedLaserLeft", "Lazer");
-        player.powerLaser = Prefab("PowerLaser", "PowerLazer");
-        player.powerLaserLeft = Prefab("PowerLaserLeft", "PowerLazer");
+        player.redLaser = Prefab("RedLaser", "Lazer", typeof(BoxCollider2D));
+        player.redLaserLeft = Prefab("RedLaserLeft", "Lazer", typeof(BoxCollider2D));
+        player.powerLaser = Prefab("PowerLaser", "PowerLazer", typeof(BoxCollider2D));
+        player.powerLaserLeft = Prefab("PowerLaserLeft", "PowerLazer", typeof(BoxCollider2D));
         player.hitSpark = World.Prefab("HitSpark");
         return player;
     }
