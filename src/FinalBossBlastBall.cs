@@ -150,7 +150,7 @@ public class FinalBossBlastBall : MonoBehaviour {
 			moveSpeed++;
 		}
 
-		if(target.gameObject.tag == "PowerSOnicBoom"){
+		if(target.gameObject.tag == "PowerSonicBoom"){
 			moveSpeed++;
 			moveSpeed++;
 			moveSpeed++;

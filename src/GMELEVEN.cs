@@ -296,7 +296,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 3 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -304,7 +304,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 2 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -312,14 +312,14 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 1 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 0 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -327,7 +327,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
         }
@@ -435,7 +435,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 3 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -443,7 +443,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 2 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -451,14 +451,14 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 1 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 0 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -466,7 +466,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
         }
@@ -571,7 +571,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 3 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -579,7 +579,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 2 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -587,7 +587,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 1 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -595,7 +595,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
             if (PlayerPrefs.GetInt("Retrys") == 0 && PlayerPrefs.GetInt("Points") >= 40000)
@@ -603,7 +603,7 @@ public class GMELEVEN : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
 
             }
         }

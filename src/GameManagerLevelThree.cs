@@ -281,35 +281,35 @@ public class GameManagerLevelThree : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 3 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 2 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 1 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 0 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
         }
         // Points are added only after the milestone checks, so a grant is judged on the total from
@@ -401,35 +401,35 @@ public class GameManagerLevelThree : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 3 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 2 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 1 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 0 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
         }
         // This is the same milestone logic as the medallion pickup, but worth 80 points.
@@ -519,35 +519,35 @@ public class GameManagerLevelThree : MonoBehaviour
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 3 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 2 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 1 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
             if (PlayerPrefs.GetInt("Retrys") == 0 && PlayerPrefs.GetInt("Points") >= 40000)
             {
                 GmAddRetry();
                 PlayerPrefs.SetInt("CheckRetrys", 0);
                 rewardFour = false;
-                checkThree = false;
+                checkFour = false;
             }
         }
         // This is the same milestone logic as the medallion pickup, but worth 15 points.

@@ -704,7 +704,7 @@ public class LevelManager : MonoBehaviour
         mainMenuHUDc.SetActive(false);
         mainMenuHUDd.SetActive(false);
 
-        PlayerPrefs.SetInt("Retry", 1);
+        PlayerPrefs.SetInt("Retrys", 1);
         PlayerPrefs.SetInt("Normal", 2);
         PlayerPrefs.SetInt("MaxHealth", 5);
         PlayerPrefs.SetInt("RedDiamond", 0);
@@ -747,7 +747,7 @@ public class LevelManager : MonoBehaviour
         mainMenuHUDc.SetActive(true);
         mainMenuHUDd.SetActive(false);
 
-        PlayerPrefs.SetInt("Retry", 1);
+        PlayerPrefs.SetInt("Retrys", 1);
         PlayerPrefs.SetInt("Normal", 2);
         PlayerPrefs.SetInt("MaxHealth", 5);
         PlayerPrefs.SetInt("RedDiamond", 0);

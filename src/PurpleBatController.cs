@@ -470,7 +470,7 @@ public class PurpleBatController : MonoBehaviour
             hit = true;
 
         }
-        if (target.gameObject.tag == "PowerSonicBoom" && intro == true && !shieldIsThere) 
+        if (target.gameObject.tag == "PowerBlast" && intro == true && !shieldIsThere) 
         {
 
             health -= 10;

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -45,5 +46,24 @@ public class HudTests : WorldTest
         Assert.False(gm.rewardOne);
         Assert.False(gm.rewardTwo);
         Assert.Equal(1, PlayerPrefs.GetInt("Retrys"));
+    }
+
+    [Theory]
+    [InlineData(typeof(GameManagerLevelThree))]
+    [InlineData(typeof(GMELEVEN))]
+    public void TheFourthMilestoneGrantsOneLifeOnly(Type manager)
+    {
+        PlayerPrefs.SetInt("CheckRetrys", 1);
+        PlayerPrefs.SetInt("Points", 40000);
+        Player();
+        Make("DeathBat");
+        dynamic gm = Manager(manager);
+        gm.cameraRB = Camera().transform;
+        if (gm is GMELEVEN) gm.bossEleven = Make("SharkBoss");
+        else gm.redGem = Make("RedGem");
+        World.Step();
+        for (int i = 0; i < 3; i++) { gm.AddScorePointsSmall(); World.Step(); }
+        Assert.Equal(1, PlayerPrefs.GetInt("Retrys"));
+        Assert.Equal(0, PlayerPrefs.GetInt("CheckRetrys"));
     }
 }

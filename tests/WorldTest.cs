@@ -89,13 +89,15 @@ public abstract class WorldTest
     protected static int Count(string name) => World.FindAll(name).Count;
 
     /// <summary>The level's manager on "GameManager", with a fresh text or slider in each of its HUD fields.</summary>
-    protected static T Manager<T>() where T : MonoBehaviour
+    protected static T Manager<T>() where T : MonoBehaviour => (T)Manager(typeof(T));
+
+    protected static MonoBehaviour Manager(Type type)
     {
-        var gm = Make<T>("GameManager");
-        foreach (var field in typeof(T).GetFields())
+        var gm = Make("GameManager").AddComponent(type);
+        foreach (var field in type.GetFields())
             if (field.FieldType == typeof(Text)) field.SetValue(gm, Label(field.Name));
             else if (field.FieldType == typeof(Slider)) field.SetValue(gm, Meter(field.Name));
-        return gm;
+        return (MonoBehaviour)gm;
     }
 
     /// <summary>A player's shot of this tag that appears at a point for one step and goes.</summary>
