@@ -215,13 +215,16 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour target, string method, float time, float repeat) =>
             invokes.Add(new Invocation { target = target, method = method, due = now + time, repeat = repeat });
 
+        /// <summary>Colliders on one body never touch each other, as in the engine.</summary>
         static void Triggers()
         {
             var colliders = Live<Collider2D>().Where(c => c.enabled).ToList();
+            var bodies = colliders.Select(c => c.GetComponentInParent<Rigidbody2D>()).ToList();
             var current = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
-                    if (colliders[i].owner != colliders[j].owner && colliders[i].Overlaps(colliders[j]))
+                    if (colliders[i].owner != colliders[j].owner && (bodies[i] == null || bodies[i] != bodies[j])
+                        && colliders[i].Overlaps(colliders[j]))
                         current.Add((colliders[i], colliders[j]));
             foreach (var pair in current)
                 Trigger(pair, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
