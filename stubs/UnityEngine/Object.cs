@@ -46,14 +46,17 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        /// <summary>A new object in the scene; its scripts wake at the start of the next step.</summary>
+        /// <summary>
+        /// A new object in the scene; its scripts wake at the start of the next step. As in the
+        /// engine, a RectTransform among the components becomes the object's transform.
+        /// </summary>
         public GameObject(string name, params Type[] components)
         {
             objectName = name;
-            transform = new Transform { owner = this };
+            transform = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform { owner = this } : new Transform { owner = this };
             this.components.Add(transform);
             World.objects.Add(this);
-            foreach (var type in components) AddComponent(type);
+            foreach (var type in components) if (type != typeof(RectTransform)) AddComponent(type);
         }
 
         public override string name { get => objectName; set => objectName = value; }

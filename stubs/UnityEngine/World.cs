@@ -288,7 +288,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(source.name) { tag = source.tag, activeSelfValue = source.activeSelfValue };
+            var go = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : Type.EmptyTypes) { tag = source.tag, activeSelfValue = source.activeSelfValue };
             map[source] = go;
             map[source.transform] = go.transform;
             go.transform.localPosition = source.transform.localPosition;
