@@ -56,7 +56,7 @@ public class LevelEightTests : WorldTest
 
         // Nine kills in ten drop a power; spinners are shot until one does.
         GameObject drop;
-        while (!(drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)")))
+        while (!(drop = Drop()))
             Shoot("Lazer", GameObject.Find("Spinner").transform.position);
         player.transform.position = drop.transform.position;
         World.Step(3);

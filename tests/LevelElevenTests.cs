@@ -71,7 +71,7 @@ public class LevelElevenTests : WorldTest
 
         // About one kill in two drops a power; later stars are shot until one does.
         GameObject drop;
-        while (!(drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)")))
+        while (!(drop = Drop()))
         {
             while (!StarClone()) World.Step();
             Shoot("Lazer", StarClone().transform.position);

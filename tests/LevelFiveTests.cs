@@ -37,7 +37,7 @@ public class LevelFiveTests : WorldTest
                 Shoot("Lazer", one.transform.position);
                 kills++;
             }
-            drop = drop ?? GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)");
+            drop = drop ?? Drop();
         }
         Assert.Equal(4, kills);
         Assert.Equal("4", gm.myScoreGUI.text);

@@ -83,7 +83,7 @@ public class LevelOneTests : WorldTest
         Assert.Equal("1", gm.myScoreGUI.text);
         Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
         GameObject drop;
-        while (!(drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)")))
+        while (!(drop = Drop()))
         {
             while (!GameObject.Find("EnemyRight(Clone)")) World.Step(5);
             Shoot("Lazer", GameObject.Find("EnemyRight(Clone)").transform.position);

@@ -36,7 +36,7 @@ public class LevelSevenTests : WorldTest
         Assert.False(first);
         Assert.Equal(2, gm.myBloodGUI.value);
         Assert.Equal(1, Count("Explosion(Clone)"));
-        var drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)");
+        var drop = Drop();
         player.transform.position = drop.transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 2);

@@ -30,7 +30,7 @@ public class LevelSixTests : WorldTest
         {
             World.Step();
             foreach (var enemy in Enemies()) { Shoot("Lazer", enemy.transform.position); kills++; }
-            drop = drop ?? GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)");
+            drop = drop ?? Drop();
         }
         Assert.Equal(kills.ToString(), gm.myScoreGUI.text);
         Assert.Equal(kills, Count("Blood(Clone)"));

@@ -106,7 +106,7 @@ public class LevelTenTests : WorldTest
 
         // Nine kills in ten drop a power; later bats are shot until one does.
         GameObject drop;
-        while (!(drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)")))
+        while (!(drop = Drop()))
         {
             while (Bats().Count == 0) World.Step();
             Shoot("Lazer", Bats()[0].transform.position);

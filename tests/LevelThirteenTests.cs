@@ -56,7 +56,7 @@ public class LevelThirteenTests : WorldTest
 
         // Nine kills in ten drop a power; later bats are shot until one does.
         GameObject drop;
-        while (!(drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)")))
+        while (!(drop = Drop()))
         {
             while (!GameObject.Find("SkullyFireBat(Clone)")) World.Step();
             Shoot("Lazer", GameObject.Find("SkullyFireBat(Clone)").transform.position);

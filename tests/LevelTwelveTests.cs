@@ -36,7 +36,7 @@ public class LevelTwelveTests : WorldTest
 
         // Nine kills in ten drop a power; the rest of the wave is shot until one does.
         GameObject drop;
-        while (!(drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)")))
+        while (!(drop = Drop()))
             Shoot("Lazer", GameObject.Find("UglyHead(Clone)").transform.position);
         player.transform.position = drop.transform.position;
         World.Step(3);

@@ -122,7 +122,7 @@ public class LevelTwoTests : WorldTest
         Assert.True(GameObject.Find("Blood(Clone)"));
 
         GameObject drop;
-        while (!(drop = GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)")))
+        while (!(drop = Drop()))
             for (int i = 0; i < 3; i++) Shoot("TornadoBlast", Find("SpiderSpawnersGoLTRIPLE").transform.position);
         player.transform.position = drop.transform.position;
         World.Step(3);

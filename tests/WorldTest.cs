@@ -44,6 +44,9 @@ public abstract class WorldTest
         return drop;
     }
 
+    /// <summary>The power an enemy dropped, if one lies in the scene.</summary>
+    protected static GameObject Drop() => GameObject.Find("PowerNewBig(Clone)") ?? GameObject.Find("PowerNewSmall(Clone)");
+
     /// <summary>"Main Camera" with the body the scripts read, scrolling right at speed.</summary>
     protected static GameObject Camera(float speed = 0)
     {
