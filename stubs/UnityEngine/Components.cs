@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
     }
 
     /// <summary>Overlap is tested on each shape's world bounds: a circle, or a box around the points.</summary>
@@ -128,7 +127,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public bool isPlaying { get; private set; }
         public bool paused { get; private set; }
 

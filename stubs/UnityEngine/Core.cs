@@ -10,7 +10,6 @@ namespace UnityEngine
         /// <summary>0 stops FixedUpdate, delayed calls and motion; Update still runs.</summary>
         public static float timeScale = 1;
         public static float deltaTime => 0.02f * timeScale;
-        public static float time => (float)World.now;
     }
 
     public static class Input

@@ -44,8 +44,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>
         /// A new object in the scene; its scripts wake at the start of the next step. As in the
         /// engine, a RectTransform among the components becomes the object's transform.
@@ -60,7 +58,6 @@ namespace UnityEngine
         }
 
         public override string name { get => objectName; set => objectName = value; }
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => !destroyed && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -111,8 +108,6 @@ namespace UnityEngine
             return null;
         }
 
-        public bool CompareTag(string value) => tag == value;
-
         /// <summary>Shows or hides the object; scripts get OnEnable or OnDisable as it changes.</summary>
         public void SetActive(bool value)
         {
@@ -144,7 +139,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : class => owner.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() where T : class => owner.GetComponentsInChildren<T>();
         public T GetComponentInParent<T>() where T : class => owner.GetComponentInParent<T>();
-        public bool CompareTag(string value) => owner.tag == value;
     }
 
     public class Behaviour : Component

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's UI: texts, images, sliders and buttons keep what the scripts
-// set; a slider keeps its value within its range.
+// set; a slider keeps its value between 0 and its maximum.
 namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
@@ -26,10 +26,9 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        float min, max = 1, current;
+        float max = 1, current;
 
-        public float minValue { get => min; set { min = value; this.value = current; } }
         public float maxValue { get => max; set { max = value; this.value = current; } }
-        public float value { get => current; set => current = Mathf.Clamp(value, min, max); }
+        public float value { get => current; set => current = Mathf.Clamp(value, 0, max); }
     }
 }
