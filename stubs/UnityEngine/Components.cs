@@ -14,13 +14,11 @@ namespace UnityEngine
     /// <summary>Overlap is tested on each shape's world bounds: a circle, or a box around the points.</summary>
     public abstract class Collider2D : Behaviour
     {
-        public Vector2 offset;
-
         internal abstract (Vector2 min, Vector2 max) LocalBounds { get; }
 
         internal virtual float Radius => -1;
 
-        Vector2 Center => transform.TransformPoint(offset);
+        Vector2 Center => transform.position;
 
         internal bool Overlaps(Collider2D other)
         {
@@ -43,7 +41,7 @@ namespace UnityEngine
         (Vector2, Vector2) WorldBounds()
         {
             var (min, max) = LocalBounds;
-            Vector2 a = transform.TransformPoint(min + offset), b = transform.TransformPoint(max + offset);
+            Vector2 a = transform.TransformPoint(min), b = transform.TransformPoint(max);
             return (new Vector2(Math.Min(a.x, b.x), Math.Min(a.y, b.y)), new Vector2(Math.Max(a.x, b.x), Math.Max(a.y, b.y)));
         }
     }

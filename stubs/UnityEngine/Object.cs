@@ -185,7 +185,7 @@ namespace UnityEngine
         [NonSerialized] internal Transform parentValue;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
         public Transform parent
@@ -221,13 +221,13 @@ namespace UnityEngine
             set => localPosition = parentValue == null ? value : parentValue.InverseTransformPoint(value);
         }
 
-        public Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
+        internal Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
 
-        public Vector3 TransformPoint(Vector3 point) => position + rotation * Vector3.Scale(lossyScale, point);
+        internal Vector3 TransformPoint(Vector3 point) => position + rotation * Vector3.Scale(lossyScale, point);
 
         public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
 
-        public Vector3 InverseTransformPoint(Vector3 point)
+        internal Vector3 InverseTransformPoint(Vector3 point)
         {
             var p = Quaternion.Inverse(rotation) * (point - position);
             var s = lossyScale;

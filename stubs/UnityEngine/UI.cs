@@ -12,10 +12,7 @@ namespace UnityEngine.UI
         public string text = "";
     }
 
-    public class Image : Graphic
-    {
-        public Sprite sprite;
-    }
+    public class Image : Graphic { }
 
     public class Selectable : Behaviour
     {
