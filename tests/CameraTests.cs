@@ -15,12 +15,6 @@ public class CameraTests : WorldTest
         return scroll;
     }
 
-    static void StepUntil(Func<bool> done, int most = 300)
-    {
-        for (int i = 0; i < most && !done(); i++) World.Step();
-        Assert.True(done());
-    }
-
     static Vector2 Velocity(Component c) => c.GetComponent<Rigidbody2D>().velocity;
 
     static GameOver Shown<T>(string name, Transform screen) where T : Graphic
@@ -51,7 +45,7 @@ public class CameraTests : WorldTest
         World.Step(10);
         Assert.Equal(2.4f, scroll.transform.position.x, 3);
         Assert.False(screen.activeSelf);
-        StepUntil(() => screen.activeSelf);
+        StepUntil(() => screen.activeSelf, "the game over screen", 300);
         Assert.Equal(0.3f, Time.timeScale);
         Assert.True(player);
 
@@ -88,22 +82,21 @@ public class CameraTests : WorldTest
         scroll.EndObject = Marker(0);
         scroll.bossEndSpot = Marker(3).transform;
 
-        StepUntil(() => gm.levelStarted);
+        StepUntil(() => gm.levelStarted, "the level to start", 300);
         Assert.Equal(new Vector2(0, 10), Velocity(scroll));
         Assert.InRange(scroll.transform.position.x, 1f, 1.21f);
-        StepUntil(() => wizard.spawnFirstRight);
+        StepUntil(() => wizard.spawnFirstRight, "the wizard's first spawns", 300);
         Assert.Equal(new Vector2(10, 0), Velocity(scroll));
         Assert.InRange(scroll.transform.position.y, -0.21f, 0.01f);
         Assert.False(wizard.firstStage);
-        StepUntil(() => wizard.firstStage);
+        StepUntil(() => wizard.firstStage, "the wizard's first stage", 300);
         Assert.True(wizard.move);
         Assert.False(damageSpots.intro);
         Assert.True(wizardHurt.intro);
-        StepUntil(() => !wizardHurt.intro);
+        StepUntil(() => !wizardHurt.intro, "the wizard's hit box out of its intro", 300);
         World.Step(5);
         Assert.Equal(Vector2.zero, Velocity(scroll));
         Assert.InRange(scroll.transform.position.x, 3f, 3.2f);
-        NoErrors();
     }
 
     [Fact]
@@ -121,10 +114,10 @@ public class CameraTests : WorldTest
         bugs.cameraGO = scroll.gameObject;
         bugs.spiderBugsDown = bugs.spiderBugsGoL = bugs.spiderBugsGoR = World.Prefab("Bug");
 
-        StepUntil(() => scroll.alertBox.activeSelf);
+        StepUntil(() => scroll.alertBox.activeSelf, "the alert box", 300);
         Assert.InRange(scroll.transform.position.x, 3f, 5f);
         Assert.True(scroll.spawner.activeSelf);
-        StepUntil(() => Velocity(scroll) == Vector2.zero);
+        StepUntil(() => Velocity(scroll) == Vector2.zero, "the camera to stop", 300);
         float stop = scroll.transform.position.x;
         World.Step(200);
         Assert.Equal(0, Count("Bug(Clone)"));
@@ -137,7 +130,6 @@ public class CameraTests : WorldTest
         int bugsSeen = Count("Bug(Clone)");
         World.Step(100);
         Assert.Equal(bugsSeen, Count("Bug(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -181,6 +173,5 @@ public class CameraTests : WorldTest
         Assert.Equal(0, sand.transform.position.x);
         Assert.Equal(cam.transform.position.x, cloud.transform.position.x, 3);
         Assert.Equal(cam.transform.position.x, water.transform.position.x, 3);
-        NoErrors();
     }
 }

@@ -31,7 +31,6 @@ public class EffectTests : WorldTest
         Assert.True(bigBlast);
         World.Step(150);
         Assert.False(bigBlast);
-        NoErrors();
     }
 
     [Fact]
@@ -60,6 +59,5 @@ public class EffectTests : WorldTest
         Assert.False(gone.GetBool("Gone"));
         World.Step();
         Assert.True(gone.GetBool("Gone"));
-        NoErrors();
     }
 }

@@ -60,7 +60,6 @@ public class HazardTests : WorldTest
         Shoot("Lazer", rock.transform.position);
         Assert.False(rock);
         Assert.Equal(2, Count("Krumble(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -87,7 +86,6 @@ public class HazardTests : WorldTest
         Assert.True(walls[2]);
         Assert.Equal(2, Count("Krumble(Clone)"));
         Assert.Equal(new[] { "TornadoBlast", "PowerBlast" }, Array.FindAll(shots, tag => (bool)GameObject.Find(tag)));
-        NoErrors();
     }
 
     [Fact]
@@ -105,7 +103,6 @@ public class HazardTests : WorldTest
         World.Step(225);
         Assert.False(rock);
         Assert.Equal(1, Count("Splash(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -147,7 +144,6 @@ public class HazardTests : WorldTest
         Assert.Equal(Vector2.zero, spike.GetComponent<Rigidbody2D>().velocity);
         World.Step(700);
         Assert.False(spike);
-        NoErrors();
     }
 
     [Fact]
@@ -191,7 +187,6 @@ public class HazardTests : WorldTest
             Assert.InRange(low[i], -2.21f, -1.99f);
             Assert.InRange(high[i], 1.99f, 2.21f);
         }
-        NoErrors();
     }
 
     [Fact]
@@ -233,7 +228,6 @@ public class HazardTests : WorldTest
         Assert.InRange(low, -2.86f, -2.79f);
         Assert.InRange(high, 1.5f, 1.56f);
         Assert.False(sprite.enabled || anim.enabled);
-        NoErrors();
     }
 
     [Fact]
@@ -255,7 +249,6 @@ public class HazardTests : WorldTest
                 Assert.Equal(i < 3 ? 0.6f * facing : 1, at.localScale.x);
             }
         }
-        NoErrors();
     }
 
     [Fact]
@@ -302,6 +295,5 @@ public class HazardTests : WorldTest
         Assert.Equal(-5, orb.GetComponent<Rigidbody2D>().velocity.x, 3);
         World.Step(170);
         Assert.False(orb);
-        NoErrors();
     }
 }

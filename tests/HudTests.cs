@@ -23,7 +23,6 @@ public class HudTests : WorldTest
         for (int i = 0; i < 60; i++) { gm.AddBloodPoints(); World.Step(); }
         Assert.Equal(100, gm.myBloodMeter);
         Assert.Equal(100, gm.myBloodGUI.value);
-        NoErrors();
     }
 
     [Fact]
@@ -60,7 +59,7 @@ public class HudTests : WorldTest
         dynamic gm = Manager(manager);
         gm.cameraRB = Camera().transform;
         if (gm is GMELEVEN) gm.bossEleven = Make("SharkBoss");
-        else gm.redGem = Make("RedGem");
+        else { gm.redGem = Make("RedGem"); gm.bossFightStart = Marker(100).transform; }
         World.Step();
         for (int i = 0; i < 3; i++) { gm.AddScorePointsSmall(); World.Step(); }
         Assert.Equal(1, PlayerPrefs.GetInt("Retrys"));

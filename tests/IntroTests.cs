@@ -45,7 +45,6 @@ public class IntroTests : WorldTest
         World.Step(70);
         Assert.False(diamonds);
         Assert.InRange(key.color.a, 0.3f, 0.9f);
-        NoErrors();
     }
 
     [Fact]
@@ -74,7 +73,6 @@ public class IntroTests : WorldTest
             Assert.InRange(spark.transform.position.x, -2, 1);
             Assert.InRange(spark.transform.position.y, -3, 6);
         }
-        NoErrors();
     }
 
     [Fact]
@@ -111,6 +109,5 @@ public class IntroTests : WorldTest
         Assert.True(GameObject.Find("Pyramid"));
         Assert.InRange(low, -0.15f, -0.1f);
         Assert.InRange(high, 0.1f, 0.15f);
-        NoErrors();
     }
 }

@@ -72,7 +72,6 @@ public class LevelEightTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("StageNine"));
         Assert.True(player.bossDead);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -92,7 +91,6 @@ public class LevelEightTests : WorldTest
         Assert.Equal(Color.red, boss.GetComponent<SpriteRenderer>().color);
         World.Step(5);
         Assert.Equal(Color.white, boss.GetComponent<SpriteRenderer>().color);
-        NoErrors();
     }
 
     [Fact]
@@ -125,7 +123,6 @@ public class LevelEightTests : WorldTest
         World.Step();
         Assert.Equal(new Color(1, 1, 1, 150 / 255f), secret.brickOne.GetComponent<SpriteRenderer>().color);
         Assert.Equal(new Color(0.5f, 0.2f, 0.1f, 150 / 255f), secret.brickTwo.GetComponent<SpriteRenderer>().color);
-        NoErrors();
 
         Object.Destroy(player.gameObject);
         World.Step(2);

@@ -108,7 +108,6 @@ public class LevelElevenTests : WorldTest
         Assert.True(player.bossDead);
         Assert.Equal(1, PlayerPrefs.GetInt("StageEleven"));
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -137,7 +136,6 @@ public class LevelElevenTests : WorldTest
         World.Step(150);
         Assert.Equal(new Vector2(0, 3), star.GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(7, star.health);
-        NoErrors();
     }
 
     [Fact]
@@ -163,7 +161,6 @@ public class LevelElevenTests : WorldTest
         Assert.True(shark.stopChewingHim);
         Assert.InRange(player.transform.position.x, -4.1f, -3.9f);
         Assert.True(other.GetComponent<CircleCollider2D>().enabled);
-        NoErrors();
     }
 
     [Fact]
@@ -177,6 +174,5 @@ public class LevelElevenTests : WorldTest
         World.Step(2);
         Assert.Equal("main_menu", World.SceneName);
         Assert.Equal(0, PlayerPrefs.GetInt("StageEleven"));
-        NoErrors();
     }
 }

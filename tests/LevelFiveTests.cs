@@ -49,7 +49,6 @@ public class LevelFiveTests : WorldTest
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
         Assert.NotEqual("0", gm.myPointsGUI.text);
-        NoErrors();
     }
 
     [Theory]
@@ -81,7 +80,6 @@ public class LevelFiveTests : WorldTest
         World.Step(51);
         Assert.Equal(balls + 1, Count("BallLeft(Clone)"));
         Assert.Equal(6, boss.health);
-        NoErrors();
     }
 
     [Fact]
@@ -110,7 +108,6 @@ public class LevelFiveTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("StageSix"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -144,7 +141,6 @@ public class LevelFiveTests : WorldTest
         Shoot("Lazer", rock.transform.position);
         Assert.False(rock);
         Assert.Equal(1, Count("Krumble(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -172,7 +168,6 @@ public class LevelFiveTests : WorldTest
         Assert.Equal(new[] { -60f, -100f, -140f }, Array.ConvertAll(bars, tag => GameObject.Find(tag + "Bar").transform.position.y));
         World.Step(120);
         Assert.Null(GameObject.Find("Fire"));
-        NoErrors();
     }
 
     static bool Parked(dynamic boss, string colour) =>

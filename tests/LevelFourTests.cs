@@ -32,7 +32,6 @@ public class LevelFourTests : WorldTest
         // The camera passed the stop marker before the next star was due.
         World.Step(300);
         Assert.Equal(0, Count("StarRight(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -64,7 +63,6 @@ public class LevelFourTests : WorldTest
         float x = mini.transform.position.x;
         World.Step(10);
         Assert.True(mini.transform.position.x < x);
-        NoErrors();
     }
 
     [Fact]
@@ -96,7 +94,6 @@ public class LevelFourTests : WorldTest
         Assert.False(go);
         Assert.Equal("1", gm.myScoreGUI.text);
         Assert.Equal(2, gm.myBloodGUI.value);
-        NoErrors();
     }
 
     [Fact]
@@ -128,7 +125,6 @@ public class LevelFourTests : WorldTest
         Assert.Equal(6, player.moveSpeed);
         World.Step(5);
         Assert.Equal(0, Count("PurpleOrb(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -164,7 +160,6 @@ public class LevelFourTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("GreenDiamond"));
         World.Step(6);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     static LevelFourEnemy Enemy(GameObject go)

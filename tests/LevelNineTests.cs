@@ -93,7 +93,6 @@ public class LevelNineTests : WorldTest
         Assert.Equal(2, PlayerPrefs.GetInt("Kills"));
         Assert.Equal(2, gm.myBloodGUI.value);
         Assert.Equal(2, Count("Blood(Clone)"));
-        NoErrors();
     }
 
     /// <summary>A skull mask, hidden until the fight, with its bar, its blast, and its three spots all where its entry ends.</summary>
@@ -172,7 +171,6 @@ public class LevelNineTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("StageTwelve"));
         Assert.True(player.bossDead);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -198,7 +196,6 @@ public class LevelNineTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
         Assert.Equal(2, gm.myBloodGUI.value);
         Assert.Equal(1, Count("Blood(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -242,7 +239,6 @@ public class LevelNineTests : WorldTest
         Assert.Equal(3, Count("LavaBall(Clone)"));
         Assert.Equal(6, Count("LavaSplash(Clone)"));
         Assert.Equal(0, volcano.shotTimer);
-        NoErrors();
 
         Object.Destroy(player.gameObject);
         World.Step(2);

@@ -109,7 +109,6 @@ public class LevelOneTests : WorldTest
         Assert.False(wizard);
         Assert.True(player.bossDead);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -152,7 +151,6 @@ public class LevelOneTests : WorldTest
         Assert.InRange(monster.transform.position.x, 0.5f, 1.5f);
         World.Step(15);
         Assert.False(monster);
-        NoErrors();
     }
 
     [Fact]
@@ -178,7 +176,6 @@ public class LevelOneTests : WorldTest
         Assert.True(GameObject.Find("LightSpark(Clone)"));
         Shoot("TornadoBlast", wizard.transform.position);
         Assert.Equal(172, wizard.health);
-        NoErrors();
     }
 
     [Fact]
@@ -199,7 +196,6 @@ public class LevelOneTests : WorldTest
         Assert.False(GameObject.Find("HealthImageFive"));
         World.Step(70);
         Assert.False(boom);
-        NoErrors();
     }
 
     [Fact]
@@ -225,7 +221,6 @@ public class LevelOneTests : WorldTest
         Assert.False(bat);
         Assert.True(player.playerBeatFirstBoss);
         Assert.Same(player.slashIcon, GameObject.Find("PlayerBeatFirstBoss").GetComponent<SpriteRenderer>().sprite);
-        NoErrors();
     }
 
     [Fact]
@@ -268,6 +263,5 @@ public class LevelOneTests : WorldTest
         Assert.True(GameObject.Find("HitSpark(Clone)"));
         World.Step(1000);
         Assert.False(p2);
-        NoErrors();
     }
 }

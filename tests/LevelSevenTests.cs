@@ -42,7 +42,6 @@ public class LevelSevenTests : WorldTest
         Assert.True(gm.myBloodGUI.value > 2);
         Assert.Contains(gm.myPointsGUI.text, new[] { "15", "80" });
         Assert.Equal(gm.myPointsGUI.text, PlayerPrefs.GetInt("Points").ToString());
-        NoErrors();
 
         Object.Destroy(player.gameObject);
         World.Step(2);
@@ -149,7 +148,6 @@ public class LevelSevenTests : WorldTest
         World.Step(30);
         Assert.True(player.bossDead);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -172,7 +170,6 @@ public class LevelSevenTests : WorldTest
         Assert.True(bear.transform.position.x < 15);
         Assert.Equal(4, player.health);
         Assert.InRange(player.transform.position.x, 3.9f, 4.2f);
-        NoErrors();
     }
 
     [Fact]
@@ -194,6 +191,5 @@ public class LevelSevenTests : WorldTest
         World.Step();
         Assert.Equal(4, player.health);
         Assert.Equal(-1, player.transform.position.x, 3);
-        NoErrors();
     }
 }

@@ -44,7 +44,6 @@ public class LevelSixTests : WorldTest
         player.transform.position = drop.transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
-        NoErrors();
     }
 
     [Fact]
@@ -131,7 +130,6 @@ public class LevelSixTests : WorldTest
         Assert.True(gem.gemAmulet.activeSelf);
         World.Step(6);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -172,7 +170,6 @@ public class LevelSixTests : WorldTest
         Assert.Equal(0, Count("Snake(Clone)"));
         World.Step(15);
         Assert.Equal(1, Count("Snake(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -199,7 +196,6 @@ public class LevelSixTests : WorldTest
 
         World.Step(100);
         Assert.InRange(screen.color.a, 0.5f, 0.95f);
-        NoErrors();
     }
 
     static GameObject[] Enemies() => World.FindAll("SandUp(Clone)").Concat(World.FindAll("SandDown(Clone)")).ToArray();

@@ -124,7 +124,6 @@ public class LevelTenTests : WorldTest
         World.Step(2);
         Assert.True(player.bossDead);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -140,7 +139,6 @@ public class LevelTenTests : WorldTest
         Object.Destroy(player.gameObject);
         World.Step(2);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -212,7 +210,6 @@ public class LevelTenTests : WorldTest
         Assert.True(bat.finalFight);
         Assert.Equal(3.5f, bat.transform.localScale.x);
         Assert.NotEqual(0, Count("ExplosionFX(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -259,7 +256,6 @@ public class LevelTenTests : WorldTest
         Assert.NotEqual(0, Count("WolfExplosion(Clone)"));
         World.Step(110);
         Assert.False(wolf);
-        NoErrors();
     }
 
     [Fact]
@@ -304,7 +300,6 @@ public class LevelTenTests : WorldTest
         Assert.NotEqual(0, Count("LightingShock(Clone)") + Count("LightingShockA(Clone)"));
         World.Step(50);
         Assert.False(bolt);
-        NoErrors();
     }
 
     [Fact]
@@ -340,7 +335,6 @@ public class LevelTenTests : WorldTest
         Assert.Equal(0, wings.transform.position.y, 1);
         World.Step(500);
         Assert.False(ball);
-        NoErrors();
     }
 
     [Fact]
@@ -376,7 +370,6 @@ public class LevelTenTests : WorldTest
         Assert.Equal(0, Count("FylerShield(Clone)"));
         World.Step(15);
         Assert.Equal(1, Count("FylerShield(Clone)"));
-        NoErrors();
     }
 
     [Fact]

@@ -71,7 +71,6 @@ public class LevelThirteenTests : WorldTest
         World.Step(2);
         Assert.Equal(2, PlayerPrefs.GetInt("Normal"));
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Theory]
@@ -102,7 +101,6 @@ public class LevelThirteenTests : WorldTest
         World.Step(2);
         Assert.Equal("main_menu", World.SceneName);
         Assert.Equal(0, PlayerPrefs.GetInt("Normal"));
-        NoErrors();
     }
 
     [Fact]
@@ -119,7 +117,6 @@ public class LevelThirteenTests : WorldTest
         boss.GetComponent<LevelThirteenBoss>().intro = false;
         World.Step();
         Assert.True(boss.GetComponent<CircleCollider2D>().enabled);
-        NoErrors();
     }
 
     [Fact]
@@ -146,6 +143,5 @@ public class LevelThirteenTests : WorldTest
 
         Shoot("TornadoBlast", guarded.transform.position);
         Assert.Equal(3, guarded.health);
-        NoErrors();
     }
 }

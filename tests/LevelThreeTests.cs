@@ -143,7 +143,6 @@ public class LevelThreeTests : WorldTest
         Assert.Null(World.SceneName);
         World.Step(50);
         Assert.Equal("main_menu", World.SceneName);
-        NoErrors();
     }
 
     [Fact]
@@ -190,7 +189,6 @@ public class LevelThreeTests : WorldTest
         Assert.True(shield.transform.position.y < bat.transform.position.y - 5);
         World.Step();
         Assert.True(bat.firstStage);
-        NoErrors();
     }
 
     [Fact]
@@ -241,7 +239,6 @@ public class LevelThreeTests : WorldTest
         player.transform.position = bottom.transform.position;
         World.Step();
         Assert.True(bottom.onPlayer);
-        NoErrors();
     }
 
     [Fact]
@@ -278,6 +275,5 @@ public class LevelThreeTests : WorldTest
 
         World.Step(100);
         Assert.False(low);
-        NoErrors();
     }
 }

@@ -49,6 +49,5 @@ public class LevelTwelveTests : WorldTest
         World.Step(300);
         Assert.Equal(0, Count("UglyHead(Clone)"));
         Assert.Equal(1, Count("ZombieBat(Clone)"));
-        NoErrors();
     }
 }

@@ -128,7 +128,6 @@ public class LevelTwoTests : WorldTest
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
         Assert.NotEqual("0", gm.myPointsGUI.text);
-        NoErrors();
     }
 
     [Fact]
@@ -167,7 +166,6 @@ public class LevelTwoTests : WorldTest
         int swarm = Bugs();
         World.Step(100);
         Assert.True(Bugs() <= swarm);
-        NoErrors();
     }
 
     [Fact]
@@ -210,7 +208,6 @@ public class LevelTwoTests : WorldTest
         Assert.True(root);
         World.Step(250);
         Assert.False(root);
-        NoErrors();
     }
 
     [Fact]
@@ -239,7 +236,6 @@ public class LevelTwoTests : WorldTest
         Assert.Equal(16, gm.myBloodGUI.value);
         Assert.Equal("1", gm.myScoreGUI.text);
         Assert.Equal(1, Count("Blood(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -281,6 +277,5 @@ public class LevelTwoTests : WorldTest
         World.Step(85);
         Assert.False(up);
         Assert.False(down);
-        NoErrors();
     }
 }

@@ -27,6 +27,5 @@ public class LocalPlayerTests : WorldTest
         Assert.Equal(Vector2.zero, theirs.GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(1, Count("RedLaser(Clone)"));
         Assert.True(GameObject.Find("RedLaser(Clone)").transform.position.x > 2);
-        NoErrors();
     }
 }

@@ -70,7 +70,6 @@ public class MenuTests : WorldTest
         Assert.False(menu.hpUPGRADE.activeSelf);
         Assert.True(menu.maximumHEALTH.activeSelf);
         Assert.True(menu.maxHealthNumber.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -102,7 +101,6 @@ public class MenuTests : WorldTest
         Assert.Equal(5, PlayerPrefs.GetInt("MaxHealth"));
         Assert.True(menu.thankYouButton.activeSelf);
         Assert.False(menu.mainMenuHUDa.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -155,7 +153,6 @@ public class MenuTests : WorldTest
         World.Step();
         Assert.True(menu.megaBlink.activeSelf);
         Assert.True(menu.darkBlink.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -176,7 +173,6 @@ public class MenuTests : WorldTest
         Assert.False(menu.main.activeSelf);
         Assert.False(menu.lair.activeSelf);
         Assert.False(menu.imageNine.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -206,7 +202,6 @@ public class MenuTests : WorldTest
         PlayerPrefs.SetInt("StageSelect", 0);
         World.Step();
         Assert.False(menu.mainMenuHUDd.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -250,7 +245,6 @@ public class MenuTests : WorldTest
         Assert.Equal("main_menu", World.SceneName);
         Assert.True(GameObject.Find("MenuBackdrop"));
         Assert.False(GameObject.Find("LevelManager"));
-        NoErrors();
     }
 
     [Fact]
@@ -296,7 +290,6 @@ public class MenuTests : WorldTest
         Object.Destroy(diamond.gameObject);
         World.Step(2);
         Assert.False(key.redCrest.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -338,7 +331,6 @@ public class MenuTests : WorldTest
         World.Step(250);
         Assert.True(skull.GetComponent<Rigidbody2D>().velocity.y > 0);
         Assert.InRange(skull.transform.position.y, -0.5f, 0);
-        NoErrors();
     }
 
     [Fact]
@@ -360,6 +352,5 @@ public class MenuTests : WorldTest
         Assert.Equal(new Vector3(3, 3), menuWind.transform.position);
         Assert.InRange(player.transform.position.x - wind.transform.position.x, 0, 0.11f);
         Assert.Equal(-1, wind.transform.localScale.x);
-        NoErrors();
     }
 }

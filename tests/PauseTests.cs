@@ -60,7 +60,6 @@ public class PauseTests : WorldTest
         Press("Menu");
         Assert.Equal("main_menu", World.SceneName);
         Assert.False(bat);
-        NoErrors();
     }
 
     [Fact]
@@ -77,7 +76,6 @@ public class PauseTests : WorldTest
         Assert.False(gm.pause.activeSelf);
         Assert.False(gm.gameMainMenu.activeSelf);
         Assert.True(gm.unPausePC.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -101,7 +99,6 @@ public class PauseTests : WorldTest
         Assert.Equal(1, Time.timeScale);
         Assert.True(gm.GetComponent<AudioSource>().isPlaying);
         Assert.False(gm.unPause.activeSelf);
-        NoErrors();
     }
 
     [Fact]
@@ -117,6 +114,5 @@ public class PauseTests : WorldTest
         Assert.False(GameObject.Find("BlueHeadPlayer"));
         World.Step();
         Assert.Equal(1, Time.timeScale);
-        NoErrors();
     }
 }

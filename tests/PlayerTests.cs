@@ -28,7 +28,6 @@ public class PlayerTests : WorldTest
         Assert.True(laser.transform.position.x < player.transform.position.x);
         World.Step();
         Assert.Equal(1, Count("RedLaserLeft(Clone)"));
-        NoErrors();
     }
 
     [Fact]
@@ -86,7 +85,6 @@ public class PlayerTests : WorldTest
         World.Step();
         Assert.True(player.shieldSR);
         Assert.True(player.cHECK);
-        NoErrors();
 
         player.bossDead = true;
         World.Step();

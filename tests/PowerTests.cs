@@ -29,7 +29,6 @@ public class PowerTests : WorldTest
         Assert.Equal(2, gm.myBloodGUI.value);
         Assert.Equal("15", gm.myPointsGUI.text);
         Assert.Equal(15, PlayerPrefs.GetInt("Points"));
-        NoErrors();
     }
 
     [Fact]
@@ -53,7 +52,6 @@ public class PowerTests : WorldTest
         Assert.Equal(2, Count("PowerFX(Clone)"));
         Assert.Equal(6, gm.myBloodGUI.value);
         Assert.Equal("80", gm.myPointsGUI.text);
-        NoErrors();
     }
 
     [Fact]
@@ -102,7 +100,6 @@ public class PowerTests : WorldTest
         Assert.Equal(1, Count("MedalionSpark(Clone)"));
         Assert.True(player.power);
         Assert.Same(player.medalSprite, GameObject.Find("PlayerHasMedalion").GetComponent<SpriteRenderer>().sprite);
-        NoErrors();
     }
 
     [Fact]

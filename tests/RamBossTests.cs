@@ -16,13 +16,6 @@ public class RamBossTests : WorldTest
         return blast;
     }
 
-    static int StepsUntil(Func<bool> done, int most)
-    {
-        int steps = 0;
-        while (!done() && steps < most) { World.Step(); steps++; }
-        return steps;
-    }
-
     [Fact]
     public void TheRamWaitsForTheViewChargesGlowsBlastsInTurnAndDiesOffTheHealthBar()
     {
@@ -63,8 +56,8 @@ public class RamBossTests : WorldTest
         Assert.Same(ram.spriteMaterial, sprite.material);
 
         cam.GetComponent<Rigidbody2D>().velocity = new Vector2(5, 0);
-        Assert.InRange(StepsUntil(() => ram.ramGlowStart.activeSelf, 400), 115, 125);
-        Assert.InRange(StepsUntil(() => Count("RamUpBlast(Clone)") > 0, 400), 249, 251);
+        Assert.InRange(StepUntil(() => ram.ramGlowStart.activeSelf, "the ram's glow", 400), 115, 125);
+        Assert.InRange(StepUntil(() => Count("RamUpBlast(Clone)") > 0, "a ram blast", 400), 249, 251);
         Assert.False(ram.ramGlowStart.activeSelf);
         Assert.True(ram.jawCollider.activeSelf && anim.GetBool("Blasting"));
         var up = GameObject.Find("RamUpBlast(Clone)");
@@ -90,7 +83,6 @@ public class RamBossTests : WorldTest
         Assert.True(Count("Explosion(Clone)") > 0 && Count("ExplosionNew(Clone)") > 0);
         World.Step(101);
         Assert.False(ram);
-        NoErrors();
     }
 
     [Fact]
@@ -129,7 +121,6 @@ public class RamBossTests : WorldTest
         Assert.Equal(new Vector2(-4, 0), body.velocity);
         World.Step(245);
         Assert.False(body);
-        NoErrors();
     }
 
     [Fact]
@@ -155,6 +146,5 @@ public class RamBossTests : WorldTest
             World.Step();
             Assert.Equal(Color.white, sprite.color);
         }
-        NoErrors();
     }
 }

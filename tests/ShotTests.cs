@@ -48,7 +48,6 @@ public class ShotTests : WorldTest
 
         World.Step(10);
         Assert.Empty(Sparks("RegHitSpark"));
-        NoErrors();
     }
 
     [Fact]
@@ -171,7 +170,6 @@ public class ShotTests : WorldTest
                 if (hiddenAt[i] == 0 && !shots[i].activeSelf) hiddenAt[i] = step;
         }
         Assert.Equal(new[] { 25, 25, 25, 35, 50 }, hiddenAt);
-        NoErrors();
     }
 
     [Fact]
@@ -202,7 +200,6 @@ public class ShotTests : WorldTest
         World.Step();
         Assert.False(shield);
         Assert.Equal((1, 1), (Count("SparksOne(Clone)"), Count("SparksTwo(Clone)")));
-        NoErrors();
     }
 
     [Fact]

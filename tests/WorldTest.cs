@@ -6,9 +6,27 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts from an empty world and builds the objects its scene would hold.</summary>
-public abstract class WorldTest
+public abstract class WorldTest : IDisposable
 {
     protected WorldTest() => World.Reset();
+
+    /// <summary>No script threw during the test; a test that checks an error on purpose clears World.Errors.</summary>
+    public void Dispose() => Assert.Empty(World.Errors);
+
+    /// <summary>
+    /// Runs each (one step unless given) until done holds and returns how many it took; fails,
+    /// naming what it awaited, after most.
+    /// </summary>
+    protected static int StepUntil(Func<bool> done, string awaited, int most = 1000, Action each = null)
+    {
+        int steps = 0;
+        for (; !done(); steps++)
+        {
+            Assert.True(steps < most, $"Awaited {awaited} for {most} steps");
+            if (each != null) each(); else World.Step();
+        }
+        return steps;
+    }
 
     protected static T Make<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
 
@@ -115,6 +133,4 @@ public abstract class WorldTest
     protected static Text Label(string name = "Label") => Make<Text>(name);
 
     protected static Slider Meter(string name = "Meter") => Make<Slider>(name);
-
-    protected static void NoErrors() => Assert.Empty(World.Errors);
 }
