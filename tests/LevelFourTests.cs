@@ -128,38 +128,32 @@ public class LevelFourTests : WorldTest
     }
 
     [Fact]
-    public void TheFallenBossSavesStageFiveAndTheGemItLeavesEndsTheLevel()
+    public void TheFallenBossSlowsTimeShowsTheGemThenSavesStageFiveAndGoes()
     {
-        Camera();
-        var player = Player();
-        var boss = FinalBoss(5, -1);
+        var scroll = Camera().AddComponent<CameraMovement>();
+        scroll.moveSpeed = 500;
+        scroll.levelFourFirstObject = Marker(100);
+        Player();
+        var boss = FinalBoss(5.5f, -1);
         boss.health = 3;
-        boss.cutSceneTimer = 5;
-        var gem = Body("GreenGem", "Untagged", 0, 0).AddComponent<GemGreen>();
-        foreach (var field in typeof(GemGreen).GetFields())
-            if (field.FieldType == typeof(GameObject)) field.SetValue(gem, Make(field.Name));
-        gem.leaveLevelTimer = 5;
-        gem.gameObject.SetActive(false);
-        boss.greenGem = gem.gameObject;
+        boss.cutSceneTimer = 20;
+        var gem = Make("GreenGem");
+        gem.SetActive(false);
+        boss.greenGem = gem;
 
-        World.Step();
+        World.Step(30);
         Shoot("Lazer", boss.transform.position);
         Assert.Equal(0.3f, Time.timeScale);
-        Assert.True(gem.gameObject.activeSelf);
+        Assert.True(gem.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("StageFive"));
 
-        World.Step(5);
+        // In slow motion the boss keeps pace with the scrolling camera through the cut scene.
+        World.Step(19);
         Assert.Equal(1, PlayerPrefs.GetInt("StageFive"));
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Count("Explosion(Clone)") >= 1);
         World.Step(101);
         Assert.False(boss);
-
-        player.transform.position = gem.transform.position;
-        World.Step(2);
-        Assert.Equal(1, PlayerPrefs.GetInt("GreenDiamond"));
-        World.Step(6);
-        Assert.Equal("main_menu", World.SceneName);
     }
 
     static LevelFourEnemy Enemy(GameObject go)

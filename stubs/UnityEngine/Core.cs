@@ -7,9 +7,10 @@ namespace UnityEngine
 {
     public static class Time
     {
-        /// <summary>0 stops FixedUpdate, delayed calls and motion; Update still runs.</summary>
+        /// <summary>0 stops FixedUpdate, delayed calls and motion; Update still runs. Slow motion
+        /// stretches real time only: a step is still one fixed step of game time.</summary>
         public static float timeScale = 1;
-        public static float deltaTime => 0.02f * timeScale;
+        public static float deltaTime => timeScale > 0 ? 0.02f : 0;
     }
 
     public static class Input

@@ -74,7 +74,7 @@ namespace UnityEngine
             if (down) buttons.Add(name); else buttons.Remove(name);
         }
 
-        /// <summary>Runs steps of 0.02 s of game time each, scaled by Time.timeScale.</summary>
+        /// <summary>Runs steps of one fixed step, 0.02 s of game time, each; none while Time.timeScale is 0.</summary>
         public static void Step(int steps = 1)
         {
             for (int i = 0; i < steps; i++) StepOnce();
