@@ -216,7 +216,7 @@ public class CameraMovement : MonoBehaviour
 
                 Destroy(EndObject);
 
-                HurtBoss wizardFirst = GameObject.Find("BaldWizGlow").GetComponent<HurtBoss>();
+                HurtBoss wizardFirst = GameObject.Find("DamageSpots").GetComponent<HurtBoss>();
                 wizardFirst.intro = false;
 
             }

@@ -63,13 +63,13 @@ public class CameraTests : WorldTest
     public void LevelOnesMarkersTurnTheCameraAndStartTheFights()
     {
         var gm = Manager<GameManagerLevelOne>();
+        Player(-20, -20);
         Make("LeaveLevel");
         var wizard = Make<BossWizard>("BaldWizGlow");
         wizard.enabled = false;
-        var wizardHurt = wizard.gameObject.AddComponent<HurtBoss>();
         var damageSpots = Make<HurtBoss>("DamageSpots");
-        wizardHurt.enabled = damageSpots.enabled = false;
-        wizardHurt.intro = damageSpots.intro = true;
+        damageSpots.enabled = false;
+        damageSpots.intro = true;
         var scroll = Scroller("Main Camera", 500);
         scroll.firstObject = Marker(0);
         scroll.firstSpot = Marker(1).transform;
@@ -92,8 +92,8 @@ public class CameraTests : WorldTest
         StepUntil(() => wizard.firstStage, "the wizard's first stage", 300);
         Assert.True(wizard.move);
         Assert.False(damageSpots.intro);
-        Assert.True(wizardHurt.intro);
-        StepUntil(() => !wizardHurt.intro, "the wizard's hit box out of its intro", 300);
+        StepUntil(() => !scroll.EndObject, "the camera at the boss's end spot", 300);
+        Assert.False(damageSpots.intro);
         World.Step(5);
         Assert.Equal(Vector2.zero, Velocity(scroll));
         Assert.InRange(scroll.transform.position.x, 3f, 3.2f);
