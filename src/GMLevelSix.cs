@@ -143,6 +143,10 @@ public class GMLevelSix : MonoBehaviour
         }
         // Looked up by name each fixed step, so a renamed player object leaves this null.
         player = GameObject.Find("BlueHeadPlayer");
+        if (!player)
+        {
+            Application.LoadLevel("main_menu");
+        }
 
         // The snake timer counts only while the boss exists and no snake clone is alive, so at
         // most one snake is alive at a time.

@@ -152,6 +152,11 @@ public class GameManagerLevelFive : MonoBehaviour
 
 		}
 
+        if (!player)
+        {
+            Application.LoadLevel("main_menu");
+        }
+
         if (!blueBoss && !greenBoss && !purpleBoss)
         {
             // This repeats on every step after all three bosses are gone, rewriting StageSix each

@@ -142,6 +142,12 @@ public class GameManagerLevelFour : MonoBehaviour
 
 
 
+        player = GameObject.Find("BlueHeadPlayer");
+        if (!player)
+        {
+            Application.LoadLevel("main_menu");
+        }
+
         // AddBloodPoints can push the meter past 100 between steps; this keeps it within 0 to 100.
         if (myBloodMeter < 0)
         {

@@ -151,6 +151,9 @@ public class GameManagerLevelOne : MonoBehaviour
 			myBloodMeter = 100;
 		}
 
+		//back to the menu once the player is gone
+		if (!player) {	Application.LoadLevel ("main_menu");    }
+
 		//tell the player the boss is dead once it is gone
 		if (!boss) {	player.GetComponent<MyController> ().bossDead = true;    }
 }

@@ -126,6 +126,10 @@ public class GameManagerLevelThree : MonoBehaviour
         {
             myBloodMeter = 100;
         }
+        if (!player)
+        {
+            Application.LoadLevel("main_menu");
+        }
         // Destroyed Unity objects compare as null, so this fires once the boss and the gem are
         // both gone. It needs the player to still be found by name.
         if(!bossThree && !redGem)

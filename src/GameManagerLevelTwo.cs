@@ -157,6 +157,11 @@ public class GameManagerLevelTwo : MonoBehaviour
       	myBloodMeter = 100;
       }
 
+      if (!player)
+      {
+      	Application.LoadLevel ("main_menu");
+      }
+
       // Find returns null once GreenBat is destroyed, which sets bossDead on every later step.
       if (!bossTwo)
       {

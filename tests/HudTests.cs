@@ -13,6 +13,7 @@ public class HudTests : WorldTest
         PlayerPrefs.SetInt("Retrys", 2);
         PlayerPrefs.SetInt("Diamonds", 4);
         var gm = Manager<GameManagerLevelFour>();
+        Player();
         World.Step();
         Assert.Equal(("7", "300", "2", "4"), (gm.myScoreGUI.text, gm.myPointsGUI.text, gm.myRetrysGUI.text, gm.myCoinGUI.text));
 
@@ -31,6 +32,7 @@ public class HudTests : WorldTest
         PlayerPrefs.SetInt("CheckRetrys", 4);
         PlayerPrefs.SetInt("Points", 9990);
         var gm = Manager<GameManagerLevelFour>();
+        Player();
         World.Step();
         gm.AddScorePointsSmall();
         World.Step();

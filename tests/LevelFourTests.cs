@@ -10,6 +10,7 @@ public class LevelFourTests : WorldTest
     {
         var gm = Manager<GameManagerLevelFour>();
         var cam = Camera(5);
+        Player(-20, -20);
         var stuff = Make<LEVELFOURSTUFF>("LevelStuff");
         stuff.cameraObject = cam;
         stuff.startStarRight = Marker(1);
@@ -70,6 +71,7 @@ public class LevelFourTests : WorldTest
     {
         var gm = Manager<GameManagerLevelFour>();
         Camera();
+        Player(-20, -20);
         var go = Body("FlyingThingStage", "Enemy", 10, 3);
         go.AddComponent<Animator>().enabled = false;
         var flyer = go.AddComponent<FourMiniFlyers>();

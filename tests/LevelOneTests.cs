@@ -112,6 +112,18 @@ public class LevelOneTests : WorldTest
     }
 
     [Fact]
+    public void APlayerKilledInLevelOneTakesTheRunBackToTheMenu()
+    {
+        var (_, player) = LevelOne();
+        Make("BaldWizGlow");
+        World.Step();
+        player.health = 1;
+        Body("Bat", "Enemy", 0, -20);
+        StepUntil(() => World.SceneName == "main_menu", "the main menu", 100);
+        Assert.False(player);
+    }
+
+    [Fact]
     public void BatsWarnAheadScoreOnceAndFlyOffWhileRowSpikesStay()
     {
         var (gm, _) = LevelOne();

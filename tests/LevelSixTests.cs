@@ -176,6 +176,7 @@ public class LevelSixTests : WorldTest
     public void AShotTurretAddsBloodAndDropsPowerWhileTheBlackScreenFades()
     {
         var gm = Manager<GMLevelSix>();
+        Player(-20, -20);
         var six = Make("LevelSixObject");
         var turret = Body("Turret", "Enemy", 5, 0).AddComponent<Health>();
         turret.health = 3;
