@@ -234,8 +234,6 @@ public class LevelManager : MonoBehaviour
 
             myCoinGUITwo.text = PlayerPrefs.GetInt("Diamonds").ToString();
 
-            PlayerPrefs.SetInt("Normal", 2);
-
 
             
 

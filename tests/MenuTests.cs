@@ -219,6 +219,25 @@ public class MenuTests : WorldTest
     }
 
     [Fact]
+    public void TheChosenSecondAttackStaysAndTheNextLevelPlaysIt()
+    {
+        PlayerPrefs.SetInt("Kills", 750);
+        World.RegisterScene("level_one", 1, () => Player());
+        var menu = MenuScene();
+        World.Step();
+        menu.LairSection();
+        menu.ChangePlayerPrefs(1);
+        World.Step();
+        Assert.Equal(1, PlayerPrefs.GetInt("Normal"));
+        Assert.True(menu.OneOK.activeSelf);
+        Assert.False(menu.TwoOK.activeSelf);
+
+        menu.LoadScene("level_one");
+        World.Step(2);
+        Assert.True(GameObject.Find("BlueHeadPlayer").GetComponent<MyController>().secondAttack);
+    }
+
+    [Fact]
     public void ScenesLoadByIndexWithTheirProgressAndByName()
     {
         PlayerPrefs.SetInt("Thanks", 1);
