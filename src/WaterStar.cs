@@ -289,12 +289,8 @@ public partial class WaterStar : MonoBehaviour {
 
 
 
-        // This runs every fixed step while health is 0 or less, and the AddScore call here does
-        // not read isScoreAdded.
         if (health <= 0)
         {
-
-            AddScore();
 
             //Generates blood and once destroyed spawn one of these three bad boys
             //POWER THING BIG, POWER THING SMALL, POWER THING FOR WHOLE LEVEL (WILL BE IMPOSSIBLE TO GET ALL TEN)

@@ -66,8 +66,8 @@ public class LevelElevenTests : WorldTest
         Assert.Equal(-6, star.transform.position.y, 0);
         Shoot("Lazer", star.transform.position);
         Assert.False(star);
-        Assert.Equal(PlayerPrefs.GetInt("Kills").ToString(), gm.myScoreGUI.text);
-        Assert.True(PlayerPrefs.GetInt("Kills") > 0);
+        Assert.Equal("1", gm.myScoreGUI.text);
+        Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
 
         // About one kill in two drops a power; later stars are shot until one does.
         GameObject drop;
