@@ -29,7 +29,7 @@ public class Medalion : MonoBehaviour {
     {
         if (gameObject.name == "PlayerHasMedalion")
         {
-            if (GameObject.Find("BlueHeadPlayer").GetComponent<MyController>().playerHasMedalion)
+            if (GameObject.Find("BlueHeadPlayer").GetComponent<MyController>().power)
             {
                 if (PlayerPrefs.GetInt("RedDiamond") == 1) { redGem.SetActive(true); }
                 if (PlayerPrefs.GetInt("GreenDiamond") == 1) { greenGem.SetActive(true); }
@@ -38,7 +38,7 @@ public class Medalion : MonoBehaviour {
             }
 
             // Only gems whose key is 1 are hidden here; gems with key 0 keep their current state.
-            if (!GameObject.Find("BlueHeadPlayer").GetComponent<MyController>().playerHasMedalion)
+            if (!GameObject.Find("BlueHeadPlayer").GetComponent<MyController>().power)
             {
                 if (PlayerPrefs.GetInt("RedDiamond") == 1) { redGem.SetActive(false); }
                 if (PlayerPrefs.GetInt("GreenDiamond") == 1) { greenGem.SetActive(false); }

@@ -100,6 +100,13 @@ public class PowerTests : WorldTest
         Assert.Equal(1, Count("MedalionSpark(Clone)"));
         Assert.True(player.power);
         Assert.Same(player.medalSprite, GameObject.Find("PlayerHasMedalion").GetComponent<SpriteRenderer>().sprite);
+        World.Step(50);
+        Assert.True(hud.redGem.activeSelf);
+
+        Body("Bat", "Enemy", player.transform.position.x, player.transform.position.y);
+        World.Step(2);
+        Assert.False(player.power);
+        Assert.False(hud.redGem.activeSelf);
     }
 
     [Fact]
