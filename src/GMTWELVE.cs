@@ -17,6 +17,7 @@ public class GMTWELVE : MonoBehaviour
     public int myBloodMeter;
     public Slider myBloodGUI;
     public GameObject player;
+    public GameObject bossTwelve;
 
     public bool rewardOne;
     public bool rewardTwo;
@@ -79,6 +80,11 @@ public class GMTWELVE : MonoBehaviour
         if (!player)
         {
             Application.LoadLevel("main_menu");
+        }
+
+        if (!bossTwelve)
+        {
+            player.GetComponent<MyController>().bossDead = true;
         }
     }
 

@@ -8,6 +8,7 @@ public class LevelTwelveTests : WorldTest
     public void WavesFollowTheCameraAndAKilledHeadAddsAKillAndItsDropBlood()
     {
         var gm = Manager<GMTWELVE>();
+        gm.bossTwelve = Make("RAMBoss");
         Make("LevelTwelve");
         var player = Player();
         var level = Make<LevelTwelveScript>("LevelStuff");
@@ -49,5 +50,18 @@ public class LevelTwelveTests : WorldTest
         World.Step(300);
         Assert.Equal(0, Count("UglyHead(Clone)"));
         Assert.Equal(1, Count("ZombieBat(Clone)"));
+    }
+
+    [Fact]
+    public void TheRamShotDeadByThePlayerEndsTheLevel()
+    {
+        var gm = Manager<GMTWELVE>();
+        var player = Player();
+        var ram = RamBossTests.Ram(Camera());
+        gm.bossTwelve = ram.gameObject;
+        World.Step();
+        StepUntil(() => ram.health <= 0, "the ram's death", 10, () => Shoot("Lazer", ram.transform.position));
+        StepUntil(() => World.SceneName == "main_menu", "the main menu", 300);
+        Assert.True(player.bossDead);
     }
 }

@@ -16,16 +16,14 @@ public class RamBossTests : WorldTest
         return blast;
     }
 
-    [Fact]
-    public void TheRamWaitsForTheViewChargesGlowsBlastsInTurnAndDiesOffTheHealthBar()
+    /// <summary>The ram boss at x 10, waiting for the camera to pass x 2, with 20 health on "RAMBOSSHP".</summary>
+    internal static RAMBoss Ram(GameObject cam)
     {
-        var cam = Camera();
-        var bar = Meter("RAMBOSSHP");
         var ram = Make("RAMBoss", typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(Animator), typeof(CircleCollider2D)).AddComponent<RAMBoss>();
         ram.transform.position = new Vector3(10, 0);
         ram.GetComponent<CircleCollider2D>().radius = 2;
         ram.health = 20;
-        ram.healthBar = bar;
+        ram.healthBar = Meter("RAMBOSSHP");
         ram.jawCollider = Make("Jaw", typeof(BoxCollider2D));
         ram.ramGlowStart = Make("RamGlowStart");
         ram.ramGlowStart.SetActive(false);
@@ -42,6 +40,15 @@ public class RamBossTests : WorldTest
         ram.ramUpBlast = Blast("RamUpBlast");
         ram.ramMiddleBlast = Blast("RamMiddleBlast");
         ram.ramDownBlast = Blast("RamDownBlast");
+        return ram;
+    }
+
+    [Fact]
+    public void TheRamWaitsForTheViewChargesGlowsBlastsInTurnAndDiesOffTheHealthBar()
+    {
+        var cam = Camera();
+        var ram = Ram(cam);
+        var bar = ram.healthBar;
         var sprite = ram.GetComponent<SpriteRenderer>();
         var anim = ram.GetComponent<Animator>();
 
