@@ -55,10 +55,8 @@ public class LevelEightTests : WorldTest
         Assert.Equal(1, Count("Blood(Clone)"));
 
         // Nine kills in ten drop a power; spinners are shot until one does.
-        GameObject drop;
-        while (!(drop = Drop()))
-            Shoot("Lazer", GameObject.Find("Spinner").transform.position);
-        player.transform.position = drop.transform.position;
+        StepUntil(() => Drop(), "a spinner's dropped power", 50, () => Shoot("Lazer", GameObject.Find("Spinner").transform.position));
+        player.transform.position = Drop().transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
         Assert.NotEqual("0", gm.myPointsGUI.text);

@@ -70,17 +70,16 @@ public class LevelElevenTests : WorldTest
         Assert.True(PlayerPrefs.GetInt("Kills") > 0);
 
         // About one kill in two drops a power; later stars are shot until one does.
-        GameObject drop;
-        while (!(drop = Drop()))
+        StepUntil(() => Drop(), "a star's dropped power", 50, () =>
         {
-            while (!StarClone()) World.Step();
+            StepUntil(() => StarClone(), "a star", 300);
             Shoot("Lazer", StarClone().transform.position);
-        }
-        player.transform.position = drop.transform.position;
+        });
+        player.transform.position = Drop().transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
 
-        while (cam.transform.position.x < 100) World.Step();
+        StepUntil(() => cam.transform.position.x >= 100, "the camera at x 100", 2000);
         foreach (var left in World.FindAll("WaterStar(Clone)").Concat(World.FindAll("WaterStarNew(Clone)"))) Object.Destroy(left);
         World.Step(100);
         Assert.Null(StarClone());
@@ -90,12 +89,12 @@ public class LevelElevenTests : WorldTest
         // The shark is out of reach until it has come in and backed off to ten units behind the screen.
         Shoot("Lazer", shark.transform.position);
         Assert.Equal(3, shark.health);
-        while (!shark.lowSeaLevel) World.Step();
+        StepUntil(() => shark.lowSeaLevel, "the shark backing off", 300);
         Assert.Equal(cam.transform.position.x - 10, shark.transform.position.x, 0);
         Shoot("Lazer", shark.transform.position);
         Assert.Equal(1, shark.lives);
         Assert.False(shark.lowSeaLevel);
-        while (!shark.lowSeaLevel) World.Step();
+        StepUntil(() => shark.lowSeaLevel, "the shark backing off again", 500);
         World.Step(25);
         Assert.Equal(3, shark.healthBAR.value);
         Assert.True(Count("SharkBlast(Clone)") > 0);

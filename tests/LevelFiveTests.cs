@@ -29,7 +29,7 @@ public class LevelFiveTests : WorldTest
         Assert.Equal(0, Count("Bat(Clone)"));
         int kills = 0;
         GameObject drop = null;
-        while (cam.transform.position.x < 40)
+        StepUntil(() => cam.transform.position.x >= 40, "the camera at x 40", 1000, () =>
         {
             World.Step();
             foreach (var one in World.FindAll("Bat(Clone)"))
@@ -38,7 +38,7 @@ public class LevelFiveTests : WorldTest
                 kills++;
             }
             drop = drop ?? Drop();
-        }
+        });
         Assert.Equal(4, kills);
         Assert.Equal("4", gm.myScoreGUI.text);
         Assert.Equal(4, Count("Blood(Clone)"));
@@ -72,7 +72,7 @@ public class LevelFiveTests : WorldTest
         World.Step(100);
         Assert.Equal(1, Count(orb));
         Assert.True(Parked(boss, colour));
-        for (int i = 0; i < 20 && Count(orb) > 0; i++) Shoot("PowerBlast", GameObject.Find(orb).transform.position);
+        StepUntil(() => Count(orb) == 0, "the orb shot away", 20, () => Shoot("PowerBlast", GameObject.Find(orb).transform.position));
         Assert.Equal(0, Count(orb));
         World.Step();
         Assert.False(Parked(boss, colour));

@@ -86,7 +86,7 @@ public class LevelFourTests : WorldTest
         Assert.Equal(1, Count("Warning(Clone)"));
         Assert.Equal(new Vector2(-2, 0), body.velocity);
 
-        for (int i = 0; i < 300 && body.velocity.y <= 0; i++) World.Step();
+        StepUntil(() => body.velocity.y > 0, "the flyer's climb", 300);
         Assert.Equal(new Vector2(-5, 5), body.velocity);
         Assert.True(go.transform.position.y <= -2);
 
@@ -108,7 +108,7 @@ public class LevelFourTests : WorldTest
         Shoot("Lazer", boss.transform.position);
         Assert.Equal(300, boss.health);
 
-        for (int i = 0; i < 100 && Count("PurpleOrb(Clone)") == 0; i++) World.Step();
+        StepUntil(() => Count("PurpleOrb(Clone)") > 0, "the boss's orb", 100);
         Assert.Equal(1, Count("PurpleOrb(Clone)"));
         Assert.True(Count("SwarmBats(Clone)") >= 1);
         Shoot("Lazer", boss.transform.position);
@@ -120,7 +120,7 @@ public class LevelFourTests : WorldTest
         World.Step();
         Assert.True(player.caught);
 
-        for (int i = 0; i < 400 && player.caught; i++) World.Step();
+        StepUntil(() => !player.caught, "the player's release", 400);
         Assert.False(player.caught);
         Assert.Equal(6, player.moveSpeed);
         World.Step(5);

@@ -82,19 +82,18 @@ public class LevelOneTests : WorldTest
         Shoot("Lazer", GameObject.Find("EnemyRight(Clone)").transform.position);
         Assert.Equal("1", gm.myScoreGUI.text);
         Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
-        GameObject drop;
-        while (!(drop = Drop()))
+        StepUntil(() => Drop(), "a bat's dropped power", 50, () =>
         {
-            while (!GameObject.Find("EnemyRight(Clone)")) World.Step(5);
+            StepUntil(() => GameObject.Find("EnemyRight(Clone)"), "a right bat", 100, () => World.Step(5));
             Shoot("Lazer", GameObject.Find("EnemyRight(Clone)").transform.position);
-        }
-        player.transform.position = drop.transform.position;
+        });
+        player.transform.position = Drop().transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
         Assert.NotEqual("0", gm.myPointsGUI.text);
         player.transform.position = new Vector3(0, -20);
 
-        while (wizard.bossBattle) World.Step();
+        StepUntil(() => !wizard.bossBattle, "the end of the wizard's battle", 1000);
         int bats = Count("EnemyRight(Clone)") + Count("EnemyLeft(Clone)");
         World.Step(50);
         Assert.True(Count("EnemyRight(Clone)") + Count("EnemyLeft(Clone)") <= bats);

@@ -125,7 +125,7 @@ public class LevelSevenTests : WorldTest
         Assert.True(player.health < 5);
 
         player.transform.position = new Vector3(0, 8);
-        while (hurt.health > 0) Shoot("TornadoBlast", hurt.transform.position);
+        StepUntil(() => hurt.health <= 0, "the bear's death", 200, () => Shoot("TornadoBlast", hurt.transform.position));
         Assert.True(Count("Bee(Clone)") >= 1);
         World.Step();
         Assert.Equal(0, hurt.healthBar.value);
@@ -165,7 +165,7 @@ public class LevelSevenTests : WorldTest
         Assert.Equal(5, player.health);
         Assert.Equal(15, bear.transform.position.x);
 
-        for (int i = 0; i < 400 && player.health == 5; i++) World.Step();
+        StepUntil(() => player.health != 5, "the bear's bite", 400);
         Assert.True(bear.GetComponent<Animator>().GetBool("Biting"));
         Assert.True(bear.transform.position.x < 15);
         Assert.Equal(4, player.health);

@@ -158,7 +158,7 @@ public class LevelSixTests : WorldTest
         Assert.Equal(-5.5, front.transform.position.y, 3);
         Assert.False(front.seekingNow);
 
-        for (int i = 0; i < 300 && front.transform.position.y < -2; i++) World.Step();
+        StepUntil(() => front.transform.position.y >= -2, "the snake's rise", 300);
         Assert.True(front.GetComponent<Animator>().GetBool("Bite"));
         Assert.True(Math.Abs(front.transform.position.x) < 1);
         Assert.Equal(1, Count("Snake(Clone)"));

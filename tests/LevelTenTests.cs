@@ -93,7 +93,7 @@ public class LevelTenTests : WorldTest
         wolf.leave = Marker(2);
 
         // Past the leave spot the wolf backs off; five seconds later it takes its last stage and the bats come.
-        while (!wolf.finalStage) World.Step();
+        StepUntil(() => wolf.finalStage, "the wolf's last stage", 800);
         Assert.Empty(Bats());
         World.Step(52);
         Assert.Equal(2, Bats().Count);
@@ -105,17 +105,16 @@ public class LevelTenTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
 
         // Nine kills in ten drop a power; later bats are shot until one does.
-        GameObject drop;
-        while (!(drop = Drop()))
+        StepUntil(() => Drop(), "a bat's dropped power", 50, () =>
         {
-            while (Bats().Count == 0) World.Step();
+            StepUntil(() => Bats().Count > 0, "a bat", 500);
             Shoot("Lazer", Bats()[0].transform.position);
-        }
-        player.transform.position = drop.transform.position;
+        });
+        player.transform.position = Drop().transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
 
-        while (cam.transform.position.x < 100) World.Step();
+        StepUntil(() => cam.transform.position.x >= 100, "the camera at x 100", 2000);
         foreach (var bat in Bats()) Object.Destroy(bat);
         World.Step(250);
         Assert.Empty(Bats());
@@ -191,7 +190,7 @@ public class LevelTenTests : WorldTest
         World.Step();
         Assert.NotEqual(alpha, shield.GetComponent<SpriteRenderer>().color.a);
 
-        while (!bear.levelWithScreen) World.Step();
+        StepUntil(() => bear.levelWithScreen, "the bear level with the screen", 200);
         Shoot("Lazer", bearBox.transform.position);
         Assert.False(push.GetComponent<BoxCollider2D>().enabled);
         World.Step(100);
@@ -232,7 +231,7 @@ public class LevelTenTests : WorldTest
         Assert.Equal(Color.white, brain.GetComponent<SpriteRenderer>().color);
         Assert.Equal(1003, wolf.health);
 
-        while (!wolf.startMovingInOne) World.Step();
+        StepUntil(() => wolf.startMovingInOne, "the wolf coming in", 300);
         Assert.InRange(wolf.transform.position.x - wolf.rightSideMid.transform.position.x, -0.3f, 0.3f);
         World.Step(300);
         Assert.Equal(new Vector2(-6, 0), GameObject.Find("WolfBlast(Clone)").GetComponent<Rigidbody2D>().velocity);
@@ -247,9 +246,9 @@ public class LevelTenTests : WorldTest
         // The last fight waits for the bat to weaken, and for the wolf's queued calls to its last stage to run out.
         leech.health = 2000;
         World.Step(300);
-        while (!wolf.startMovingInLast) World.Step();
+        StepUntil(() => wolf.startMovingInLast, "the wolf's return", 500);
         Assert.True(wolf.GetComponent<EdgeCollider2D>().enabled);
-        while (wolf.health > 0) Shoot("TornadoBlast", wolf.transform.position);
+        StepUntil(() => wolf.health <= 0, "the wolf's death", 200, () => Shoot("TornadoBlast", wolf.transform.position));
         Assert.Equal(0.3f, Time.timeScale);
         World.Step(15);
         Assert.Equal(1, Time.timeScale);
@@ -292,7 +291,7 @@ public class LevelTenTests : WorldTest
         Assert.False(boss.introBoss);
         Assert.Equal(0, Count("LightingBVeryFar(Clone)"));
 
-        while (cam.transform.position.x < 25) World.Step();
+        StepUntil(() => cam.transform.position.x >= 25, "the camera at the going-up spot", 300);
         World.Step(60);
         Assert.True(boss.introBoss);
         var bolt = GameObject.Find("LightingBVeryFar(Clone)");

@@ -55,13 +55,12 @@ public class LevelThirteenTests : WorldTest
         Assert.Equal(1, Count("Blood(Clone)"));
 
         // Nine kills in ten drop a power; later bats are shot until one does.
-        GameObject drop;
-        while (!(drop = Drop()))
+        StepUntil(() => Drop(), "a bat's dropped power", 50, () =>
         {
-            while (!GameObject.Find("SkullyFireBat(Clone)")) World.Step();
+            StepUntil(() => GameObject.Find("SkullyFireBat(Clone)"), "a fire bat", 500);
             Shoot("Lazer", GameObject.Find("SkullyFireBat(Clone)").transform.position);
-        }
-        player.transform.position = drop.transform.position;
+        });
+        player.transform.position = Drop().transform.position;
         World.Step(3);
         Assert.Equal(6, gm.myBloodGUI.value);
         Assert.NotEqual("0", gm.myPointsGUI.text);

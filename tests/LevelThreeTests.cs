@@ -159,7 +159,7 @@ public class LevelThreeTests : WorldTest
         bat.cantDestroySonicBoom = boom;
         player.transform.position = new Vector3(8, -20);
 
-        while (!GameObject.Find("CantDestroySonicBoom(Clone)")) World.Step();
+        StepUntil(() => GameObject.Find("CantDestroySonicBoom(Clone)"), "the bat's first sonic boom", 600);
         var fired = GameObject.Find("CantDestroySonicBoom(Clone)").transform;
         float x = fired.position.x;
         World.Step(20);
@@ -167,7 +167,7 @@ public class LevelThreeTests : WorldTest
         Assert.True(fired.GetComponentInChildren<SpriteRenderer>().flipX);
         Assert.Equal(2, Count("CantDestroySonicBoom(Clone)"));
 
-        while (!GameObject.Find("WPurpleBatShield(Clone)")) World.Step();
+        StepUntil(() => GameObject.Find("WPurpleBatShield(Clone)"), "the bat's shield", 600);
         World.Step();
         var shield = GameObject.Find("WPurpleBatShield(Clone)");
         Assert.Equal(bat.transform.position, shield.transform.position);
@@ -180,7 +180,7 @@ public class LevelThreeTests : WorldTest
         Assert.Equal(97, bat.health);
 
         // After two rounds of booms the bat rests, and a shield that comes back flies at the player.
-        while (!bat.thirdStage) World.Step();
+        StepUntil(() => bat.thirdStage, "the bat's third stage", 1500);
         int booms = Count("CantDestroySonicBoom(Clone)");
         World.Step(198);
         Assert.True(bat.thirdStage);

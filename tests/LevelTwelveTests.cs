@@ -35,10 +35,8 @@ public class LevelTwelveTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
 
         // Nine kills in ten drop a power; the rest of the wave is shot until one does.
-        GameObject drop;
-        while (!(drop = Drop()))
-            Shoot("Lazer", GameObject.Find("UglyHead(Clone)").transform.position);
-        player.transform.position = drop.transform.position;
+        StepUntil(() => Drop(), "a head's dropped power", 50, () => Shoot("Lazer", GameObject.Find("UglyHead(Clone)").transform.position));
+        player.transform.position = Drop().transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
         Assert.NotEqual("0", gm.myPointsGUI.text);

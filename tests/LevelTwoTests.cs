@@ -81,7 +81,7 @@ public class LevelTwoTests : WorldTest
 
     private static GameObject Find(string name)
     {
-        while (!GameObject.Find(name)) World.Step(5);
+        StepUntil(() => GameObject.Find(name), "a " + name, 100, () => World.Step(5));
         return GameObject.Find(name);
     }
 
@@ -121,10 +121,11 @@ public class LevelTwoTests : WorldTest
         Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
         Assert.True(GameObject.Find("Blood(Clone)"));
 
-        GameObject drop;
-        while (!(drop = Drop()))
+        StepUntil(() => Drop(), "a spider's dropped power", 50, () =>
+        {
             for (int i = 0; i < 3; i++) Shoot("TornadoBlast", Find("SpiderSpawnersGoLTRIPLE").transform.position);
-        player.transform.position = drop.transform.position;
+        });
+        player.transform.position = Drop().transform.position;
         World.Step(3);
         Assert.True(gm.myBloodGUI.value > 0);
         Assert.NotEqual("0", gm.myPointsGUI.text);
