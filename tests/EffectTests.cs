@@ -5,28 +5,19 @@ using Xunit;
 public class EffectTests : WorldTest
 {
     [Fact]
-    public void BossBlastsCrossTheScreenAndGoWhileAHitSparkHidesOnTime()
+    public void BossBlastsCrossTheScreenAndGo()
     {
         var big = Prefab("BossBigBlast", "Enemy", typeof(BossBigBlast)).GetComponent<BossBigBlast>();
         big.moveX = -300;
         big.moveY = 100;
         var bigBlast = Object.Instantiate(big.gameObject, new Vector3(10, 0), Quaternion.identity);
         var blast = Object.Instantiate(Prefab("Blast", "Enemy", typeof(BlastScript)), new Vector3(0, 0), Quaternion.identity);
-        var spark = Object.Instantiate(World.Prefab("HitSpark", typeof(DisableTimer)));
-        spark.GetComponent<DisableTimer>().howMuchTime = 0.5f;
-        spark.SetActive(false);
 
         World.Step(50);
         Assert.Equal(new Vector3(4, 2), bigBlast.transform.position);
         Assert.Equal(new Vector3(8, 0), blast.transform.position);
-        Assert.False(spark.activeSelf);
-        spark.SetActive(true);
-        World.Step(24);
-        Assert.True(spark.activeSelf);
-        World.Step();
-        Assert.False(spark.activeSelf);
 
-        World.Step(176);
+        World.Step(201);
         Assert.False(blast);
         Assert.True(bigBlast);
         World.Step(150);

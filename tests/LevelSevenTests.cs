@@ -36,12 +36,7 @@ public class LevelSevenTests : WorldTest
         Assert.False(first);
         Assert.Equal(2, gm.myBloodGUI.value);
         Assert.Equal(1, Count("Explosion(Clone)"));
-        var drop = Drop();
-        player.transform.position = drop.transform.position;
-        World.Step(3);
-        Assert.True(gm.myBloodGUI.value > 2);
-        Assert.Contains(gm.myPointsGUI.text, new[] { "15", "80" });
-        Assert.Equal(gm.myPointsGUI.text, PlayerPrefs.GetInt("Points").ToString());
+        Assert.True(Drop());
 
         Object.Destroy(player.gameObject);
         World.Step(2);

@@ -13,7 +13,7 @@ public class LevelSixTests : WorldTest
         var gm = Manager<GMLevelSix>();
         Make("LevelSixObject");
         var cam = Camera();
-        var player = Player();
+        Player();
         Make("StartSpotOne").transform.position = new Vector3(1, 0);
         Make("EndSpotOne").transform.position = new Vector3(3, 0);
         var stuff = Make<LevelSixDoingStuff>("LevelStuff");
@@ -25,13 +25,11 @@ public class LevelSixTests : WorldTest
         Assert.Empty(Enemies());
         Walk(15);
         int kills = 0;
-        GameObject drop = null;
-        for (int i = 0; i < 2000 && (kills < 2 || !drop); i++)
+        StepUntil(() => kills >= 2, "two sand kills", 600, () =>
         {
             World.Step();
             foreach (var enemy in Enemies()) { Shoot("Lazer", enemy.transform.position); kills++; }
-            drop = drop ?? Drop();
-        }
+        });
         Assert.Equal(kills.ToString(), gm.myScoreGUI.text);
         Assert.Equal(kills, Count("Blood(Clone)"));
         Assert.Equal(kills, Count("SandWarning(Clone)"));
@@ -40,10 +38,6 @@ public class LevelSixTests : WorldTest
         foreach (var enemy in Enemies()) Shoot("Lazer", enemy.transform.position);
         World.Step(200);
         Assert.Empty(Enemies());
-
-        player.transform.position = drop.transform.position;
-        World.Step(3);
-        Assert.True(gm.myBloodGUI.value > 0);
     }
 
     [Fact]

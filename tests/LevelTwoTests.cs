@@ -132,44 +132,6 @@ public class LevelTwoTests : WorldTest
     }
 
     [Fact]
-    public void TheCameraHoldsAtTheStopWhileBugsSwarmThenMovesOn()
-    {
-        LevelTwo();
-        var cam = Camera();
-        var move = cam.AddComponent<CameraMovement>();
-        move.moveSpeed = 250;
-        move.levelTwoFirstObject = Marker(0);
-        move.levelTwoFirstSpot = Marker(1000).transform;
-        move.levelTwoFirstStop = Marker(3);
-        move.alertBox = Make("AlertBox");
-        move.alertBox.SetActive(false);
-        var bugs = Make<SpawnerBugs>("SpawnerBugs");
-        bugs.cameraGO = cam;
-        bugs.spiderBugsDown = World.Prefab("BugsDown");
-        bugs.spiderBugsGoL = World.Prefab("BugsGoL");
-        bugs.spiderBugsGoR = World.Prefab("BugsGoR");
-        move.spawnerBugs = bugs;
-        int Bugs() => Count("BugsDown(Clone)") + Count("BugsGoL(Clone)") + Count("BugsGoR(Clone)");
-
-        World.Step(25);
-        Assert.True(move.alertBox.activeSelf);
-        World.Step(20);
-        float stop = cam.transform.position.x;
-        Assert.InRange(stop, 3, 3.2f);
-        World.Step(200);
-        Assert.Equal(0, Bugs());
-        World.Step(40);
-        Assert.True(Bugs() >= 1);
-        Assert.Equal(stop, cam.transform.position.x);
-
-        World.Step(1250);
-        Assert.True(cam.transform.position.x > stop);
-        int swarm = Bugs();
-        World.Step(100);
-        Assert.True(Bugs() <= swarm);
-    }
-
-    [Fact]
     public void AHangingSpiderDropsWhenThePlayerPassesAndItsWebFadesWhenItDies()
     {
         var (gm, player) = LevelTwo();

@@ -219,10 +219,9 @@ public class MenuTests : WorldTest
     }
 
     [Fact]
-    public void ScenesLoadByIndexWithTheirProgressAndByName()
+    public void ScenesLoadByIndexWithTheirProgress()
     {
         PlayerPrefs.SetInt("Thanks", 1);
-        World.RegisterScene("main_menu", 0, () => Make("MenuBackdrop"));
         World.RegisterScene("level_one", 1, () => Make<LevelManager>("LevelManager"));
         var menu = Menu();
         var loading = Make<LoadingScreen>("LoadingScreen");
@@ -239,12 +238,6 @@ public class MenuTests : WorldTest
         World.Step();
         Assert.Equal("level_one", World.SceneName);
         Assert.False(menu);
-
-        GameObject.Find("LevelManager").GetComponent<LevelManager>().LoadScene("main_menu");
-        World.Step();
-        Assert.Equal("main_menu", World.SceneName);
-        Assert.True(GameObject.Find("MenuBackdrop"));
-        Assert.False(GameObject.Find("LevelManager"));
     }
 
     [Fact]

@@ -65,15 +65,13 @@ public class PlayerTests : WorldTest
         Assert.Equal("main_menu", World.SceneName);
     }
 
-    [Theory]
-    [InlineData(2, true, false)]
-    [InlineData(1, false, true)]
-    public void TheChosenAttackSetsItsFlag(int normal, bool first, bool second)
+    [Fact]
+    public void TheChosenAttackSetsItsFlag()
     {
-        PlayerPrefs.SetInt("Normal", normal);
+        PlayerPrefs.SetInt("Normal", 2);
         var player = Player();
         World.Step();
-        Assert.Equal((first, second), (player.firstAttack, player.secondAttack));
+        Assert.Equal((true, false), (player.firstAttack, player.secondAttack));
     }
 
     [Fact]

@@ -43,15 +43,19 @@ public class PowerTests : WorldTest
         Assert.Equal(0, Count("PowerNewBig(Clone)"));
         Assert.Equal(6, gm.myBloodGUI.value);
         Assert.Equal("80", gm.myPointsGUI.text);
+        Drop(false, 0);
+        World.Step(2);
+        Assert.Equal(8, gm.myBloodGUI.value);
+        Assert.Equal("95", gm.myPointsGUI.text);
 
         Object.Destroy(marker);
         World.Step();
         Drop(false, 0);
         World.Step(2);
         Assert.Equal(0, Count("PowerNewSmall(Clone)"));
-        Assert.Equal(2, Count("PowerFX(Clone)"));
-        Assert.Equal(6, gm.myBloodGUI.value);
-        Assert.Equal("80", gm.myPointsGUI.text);
+        Assert.Equal(3, Count("PowerFX(Clone)"));
+        Assert.Equal(8, gm.myBloodGUI.value);
+        Assert.Equal("95", gm.myPointsGUI.text);
     }
 
     [Fact]
