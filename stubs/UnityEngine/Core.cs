@@ -10,7 +10,10 @@ namespace UnityEngine
         /// <summary>0 stops FixedUpdate, delayed calls and motion; Update still runs. Slow motion
         /// stretches real time only: a step is still one fixed step of game time.</summary>
         public static float timeScale = 1;
-        public static float deltaTime => timeScale > 0 ? 0.02f : 0;
+        public static float fixedDeltaTime = 0.02f;
+
+        /// <summary>The fixed step inside the physics steps; elsewhere the frame's time.</summary>
+        public static float deltaTime => timeScale > 0 ? (World.inFixedStep ? fixedDeltaTime : World.frameTime) : 0;
     }
 
     public static class Input

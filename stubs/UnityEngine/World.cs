@@ -23,6 +23,9 @@ namespace UnityEngine
         internal static readonly HashSet<string> buttonsBefore = new HashSet<string>();
         internal static double now;
         internal static AsyncOperation loading;
+        internal static float frameTime = 0.02f;
+        internal static bool inFixedStep;
+        static double behind;
 
         static readonly List<MonoBehaviour> toWake = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> toStart = new List<MonoBehaviour>();
@@ -45,7 +48,7 @@ namespace UnityEngine
             objects.Clear(); awoken.Clear(); invokes.Clear(); coroutines.Clear(); toWake.Clear(); toStart.Clear();
             destroys.Clear(); scenes.Clear(); sceneNames.Clear(); touching.Clear(); Errors.Clear();
             axes.Clear(); buttons.Clear(); buttonsBefore.Clear(); PlayerPrefs.prefs.Clear();
-            now = 0; Time.timeScale = 1; loading = null; sceneToLoad = null; SceneName = null;
+            now = 0; behind = 0; Time.timeScale = 1; loading = null; sceneToLoad = null; SceneName = null;
             Random.InitState(0);
         }
 
@@ -77,21 +80,41 @@ namespace UnityEngine
         /// <summary>Runs steps of one fixed step, 0.02 s of game time, each; none while Time.timeScale is 0.</summary>
         public static void Step(int steps = 1)
         {
-            for (int i = 0; i < steps; i++) StepOnce();
+            for (int i = 0; i < steps; i++) StepOnce(1);
         }
 
-        static void StepOnce()
+        /// <summary>
+        /// One rendered frame of this many seconds: the fixed steps that fall due in it (none in a
+        /// short frame, several in a long one), then Update and the end-of-frame destroys.
+        /// </summary>
+        public static void Frame(float seconds)
+        {
+            behind += seconds;
+            int due = (int)(behind / Time.fixedDeltaTime + 1e-4);
+            behind -= due * Time.fixedDeltaTime;
+            frameTime = seconds;
+            try { StepOnce(due); } finally { frameTime = Time.fixedDeltaTime; }
+        }
+
+        static void StepOnce(int fixedSteps)
         {
             now += Time.deltaTime;
             foreach (var b in toWake.ToList())
                 if (b.owner.isPrefab || b.destroyed) toWake.Remove(b);
                 else if (b.owner.activeInHierarchy) { toWake.Remove(b); Wake(b); }
             RunStarts();
-            if (Time.timeScale > 0) Broadcast("FixedUpdate");
-            RunStarts();
-            foreach (var body in Live<Rigidbody2D>())
-                body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
-            Triggers();
+            for (int i = 0; i < fixedSteps; i++)
+            {
+                inFixedStep = Time.timeScale > 0;
+                if (inFixedStep) Broadcast("FixedUpdate");
+                inFixedStep = false;
+                RunStarts();
+                inFixedStep = true;
+                foreach (var body in Live<Rigidbody2D>())
+                    body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+                Triggers();
+                inFixedStep = false;
+            }
             foreach (var inv in invokes.ToList())
             {
                 if (inv.due > now + 1e-6 || !invokes.Contains(inv)) continue;
