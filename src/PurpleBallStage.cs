@@ -8,7 +8,7 @@ public class PurpleBallStage : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GetComponent<SpriteRenderer>().color = new Color(255, 0, 255, 1);
+        GetComponent<SpriteRenderer>().color = new Color(1, 0, 1, 1);
       
     }
 
@@ -22,13 +22,13 @@ public class PurpleBallStage : MonoBehaviour
 
         if (reduceTime > 50)
         {
-            GetComponent<SpriteRenderer>().color = Color.Lerp(GetComponent<SpriteRenderer>().color, new Color(88, 0, 78, 1), .05f);
+            GetComponent<SpriteRenderer>().color = Color.Lerp(GetComponent<SpriteRenderer>().color, new Color(88 / 255f, 0, 78 / 255f, 1), .05f);
             reduceTime--;
         }
 
         if (reduceTime <= 50)
         {
-            GetComponent<SpriteRenderer>().color = Color.Lerp(GetComponent<SpriteRenderer>().color, new Color(255, 0, 255, 0), .05f);
+            GetComponent<SpriteRenderer>().color = Color.Lerp(GetComponent<SpriteRenderer>().color, new Color(1, 0, 1, 0), .05f);
             reduceTime--;
         }
 

@@ -38,13 +38,13 @@ public class SpikeMouth : MonoBehaviour {
             // Tinting begins when the camera reaches the marker. The marker is destroyed 8 seconds
             // later, which ends the blend.
             if (cameraObject.transform.position.x >= colorChange.transform.position.x) {
-                mySR.color = Color.Lerp(mySR.color, new Color(0, 12, 255, 1), 0.08f);
+                mySR.color = Color.Lerp(mySR.color, new Color(0, 12 / 255f, 1, 1), 0.08f);
                 Destroy(colorChange, 8f);
             }
         }
         if (changeBack != null) {
             if (cameraObject.transform.position.x >= changeBack.transform.position.x) {
-                mySR.color = Color.Lerp(mySR.color, new Color(255, 0, 174, 1), 0.08f);
+                mySR.color = Color.Lerp(mySR.color, new Color(1, 0, 174 / 255f, 1), 0.08f);
                 Destroy(changeBack, 8f);
             }
         }

@@ -41,7 +41,7 @@ public class UltimatePower : MonoBehaviour
         }
         if (flashENDTimer >= 0 && flashENDTimer <= 1)
         {
-            mySR.color = new Color(255, 58, 0, 1);
+            mySR.color = new Color(1, 58 / 255f, 0, 1);
         }
         
         if(flashENDTimer <= 0)

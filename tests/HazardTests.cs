@@ -217,7 +217,7 @@ public class HazardTests : WorldTest
         Run(10);
         Assert.Equal(Color.white, sprite.color);
         Run(20);
-        Assert.True(sprite.color.b > 1 && sprite.color.r < 1);
+        Assert.True(sprite.color.b == 1 && sprite.color.r < 1);
         Assert.False(sprite.enabled);
         Run(20);
         Assert.True(sprite.enabled && anim.enabled);
