@@ -80,7 +80,7 @@ public class NewGreenBoss : MonoBehaviour {
             if (health <= 0) {
                 Instantiate(explosion, new Vector2(transform.position.x + Random.Range(-1f, 2f), transform.position.y + Random.Range(-1f, 1.5f)), Quaternion.identity);
                 Instantiate(explosionNew, new Vector2(transform.position.x + Random.Range(-1f, 2f), transform.position.y + Random.Range(-1f, 1.5f)), Quaternion.identity);
-                mySR.color = Color.Lerp(mySR.color, new Color(mySR.color.a, mySR.color.b, mySR.color.g, 0), 0.03f);
+                mySR.color = Color.Lerp(mySR.color, new Color(mySR.color.r, mySR.color.g, mySR.color.b, 0), 0.03f);
                 // FixedUpdate runs in scaled time, so at 0.3 the 60 regTime steps take 60 × 0.02 /
                 // 0.3 = 4 real seconds. Explosions spawn every one of those steps.
                 Time.timeScale = 0.3f;

@@ -97,7 +97,7 @@ public class PurpleBoss : MonoBehaviour {
 			if (health <= 0) {
 				Instantiate (explosion, new Vector2 (transform.position.x + Random.Range (-1f, 2f), transform.position.y + Random.Range (-1.0f, 1.5f)), Quaternion.identity);
 				Instantiate (explosionNew, new Vector2 (transform.position.x + Random.Range (-1f, 2f), transform.position.y + Random.Range (-1.0f, 1.5f)), Quaternion.identity);
-				mySR.color = Color.Lerp (mySR.color, new Color (mySR.color.a, mySR.color.b, mySR.color.g, 0), 0.03f);
+				mySR.color = Color.Lerp (mySR.color, new Color (mySR.color.r, mySR.color.g, mySR.color.b, 0), 0.03f);
 				// Death slows time to 0.3 and spawns explosions every step for 60 steps. timeScale
 				// must go back to 1 before Destroy, or the game stays slowed.
 				Time.timeScale = 0.3f;
