@@ -9,7 +9,7 @@ public class OmegaAlphaCrystal : MonoBehaviour {
 
     void Start() {
         myRB = GetComponent<Rigidbody2D>();
-        myRB.velocity = new Vector2(0, moveSpeed * Time.deltaTime);
+        myRB.velocity = new Vector2(0, moveSpeed * Time.fixedDeltaTime);
     }
 
     void FixedUpdate() {
