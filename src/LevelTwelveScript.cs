@@ -52,9 +52,9 @@ public class LevelTwelveScript : MonoBehaviour {
             }
         }
 
-        // This is checked before secondZombieSpot. If the camera passes both in one step, this
-        // cancel runs first and the UglyHeads repeat started below keeps running.
-        if (thirdZombieSpot) {
+        // This is checked before secondZombieSpot, so it waits until that marker is gone: if the
+        // camera passes both in one step, the UglyHeads repeat started below is still cancelled.
+        if (thirdZombieSpot && !secondZombieSpot) {
             if (cameraGO.transform.position.x >= thirdZombieSpot.transform.position.x) {
                 CancelInvoke("UglyHeads");
                 Destroy(thirdZombieSpot);
