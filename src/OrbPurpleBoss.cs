@@ -69,9 +69,9 @@ public class OrbPurpleBoss : MonoBehaviour
                          
             }
         }
-
-               // This runs whatever the camera speed and after the check above, so an orb outside
-               // the band ends the step with zero horizontal velocity.
+        else
+        {
+               // While the camera moves, an orb outside the band turns back with no drift.
                if (myRB.transform.position.y > cameraRB.transform.position.y + 6)
             {
 
@@ -83,6 +83,7 @@ public class OrbPurpleBoss : MonoBehaviour
             myRB.velocity = new Vector2(-0, 5);
                          
             }
+        }
     }
 
     if (stageTwo == true) {
