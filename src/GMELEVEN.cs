@@ -134,6 +134,7 @@ public class GMELEVEN : MonoBehaviour
         if (!player)
         {
             Application.LoadLevel("main_menu");
+            return;
         } 
 
 

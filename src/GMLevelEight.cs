@@ -154,6 +154,7 @@ public class GMLevelEight : MonoBehaviour
         if (!player)//If player is Null.
         {
             Application.LoadLevel("main_menu");//loadday to id named main_menu.
+            return;
         }
 
         // While the boss is missing, bossDead and the StageNine key are written again on every

@@ -137,6 +137,7 @@ public class GMLevelNine : MonoBehaviour
 		{
 			//Stage Failed you Lose
 			Application.LoadLevel("main_menu");
+			return;
 		}
 
 		// The stage ends only when both boss objects and the BossFight object are absent.

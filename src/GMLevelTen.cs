@@ -177,11 +177,12 @@ public class GMLevelTen : MonoBehaviour
             myBloodMeter = 100;
         }
 
-        // Leaving the scene is the only response to a lost player. The calls below still run for
-        // the rest of this step.
+        // Leaving the scene is the only response to a lost player; the rest of this step is
+        // skipped.
         if (!player)
         {
             Application.LoadLevel("main_menu");
+            return;
         }
 
         if (!bossTen)

@@ -104,6 +104,7 @@ public class GMTHIRTEEN : MonoBehaviour
         if (!player)
         {
             Application.LoadLevel("main_menu");
+            return;
         }
         // Boss destroyed: record which attack flag was set in "Normal", then return to the menu.
         if (!bossThirteen)

@@ -127,4 +127,26 @@ public class LevelEightTests : WorldTest
         Assert.Equal("main_menu", World.SceneName);
         Assert.Equal(0, PlayerPrefs.GetInt("StageNine"));
     }
+
+    [Theory]
+    [InlineData(typeof(GMLevelEight), "EightBossLeft")]
+    [InlineData(typeof(GMLevelNine), "SkullMaskLeft")]
+    [InlineData(typeof(GMLevelTen), "FinalBoss")]
+    [InlineData(typeof(GMELEVEN), "bossEleven")]
+    [InlineData(typeof(GMTHIRTEEN), "bossThirteen")]
+    public void ThePlayerAndTheBossGoneInOneStepLoadTheMenu(System.Type manager, string bossName)
+    {
+        Make("LeaveLevel");
+        dynamic gm = Manager(manager);
+        var boss = Make(bossName);
+        manager.GetField(bossName)?.SetValue(gm, boss);
+        manager.GetField("cameraRB")?.SetValue(gm, Camera().transform);
+        if (gm is GameManagerLevelThree) gm.bossFightStart = Marker(100).transform;
+        if (gm is GameManagerLevelFive) gm.stopSpawning = Marker(100);
+        var player = Player();
+        World.Step();
+        Object.Destroy(player.gameObject);
+        Object.Destroy(boss);
+        StepUntil(() => World.SceneName == "main_menu", "the main menu", 5);
+    }
 }
