@@ -80,6 +80,7 @@ public class GMTWELVE : MonoBehaviour
         if (!player)
         {
             Application.LoadLevel("main_menu");
+            return;
         }
 
         if (!bossTwelve)

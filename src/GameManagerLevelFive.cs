@@ -132,7 +132,7 @@ public class GameManagerLevelFive : MonoBehaviour
 
 
         // Find looks up active objects by name each physics step. If BlueHeadPlayer is missing,
-        // the boss branch below throws on player.
+        // the menu loads and the rest of the step is skipped.
         player = GameObject.Find("BlueHeadPlayer");
 
         // Find returns null for destroyed or inactive bosses, so a boss counts as gone once it is
@@ -155,6 +155,7 @@ public class GameManagerLevelFive : MonoBehaviour
         if (!player)
         {
             Application.LoadLevel("main_menu");
+            return;
         }
 
         if (!blueBoss && !greenBoss && !purpleBoss)

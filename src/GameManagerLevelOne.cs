@@ -152,7 +152,7 @@ public class GameManagerLevelOne : MonoBehaviour
 		}
 
 		//back to the menu once the player is gone
-		if (!player) {	Application.LoadLevel ("main_menu");    }
+		if (!player) {	Application.LoadLevel ("main_menu"); return;    }
 
 		//tell the player the boss is dead once it is gone
 		if (!boss) {	player.GetComponent<MyController> ().bossDead = true;    }

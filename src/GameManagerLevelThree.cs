@@ -129,6 +129,7 @@ public class GameManagerLevelThree : MonoBehaviour
         if (!player)
         {
             Application.LoadLevel("main_menu");
+            return;
         }
         // Destroyed Unity objects compare as null, so this fires once the boss and the gem are
         // both gone. It needs the player to still be found by name.

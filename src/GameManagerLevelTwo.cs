@@ -138,8 +138,8 @@ public class GameManagerLevelTwo : MonoBehaviour
          rewardFour = true;
       }
 
-      // Both lookups run every step. BlueHeadPlayer must exist with a MyController whenever
-      // GreenBat is absent.
+      // Both lookups run every step. A missing BlueHeadPlayer loads the menu and ends the step;
+      // a found one must carry a MyController whenever GreenBat is absent.
       player = GameObject.Find ("BlueHeadPlayer");
       bossTwo = GameObject.Find ("GreenBat");
 
@@ -160,6 +160,7 @@ public class GameManagerLevelTwo : MonoBehaviour
       if (!player)
       {
       	Application.LoadLevel ("main_menu");
+      	return;
       }
 
       // Find returns null once GreenBat is destroyed, which sets bossDead on every later step.

@@ -129,10 +129,15 @@ public class LevelEightTests : WorldTest
     }
 
     [Theory]
+    [InlineData(typeof(GameManagerLevelOne), "BaldWizGlow")]
+    [InlineData(typeof(GameManagerLevelTwo), "GreenBat")]
+    [InlineData(typeof(GameManagerLevelThree), "DeathBat")]
+    [InlineData(typeof(GameManagerLevelFive), "BlueBoss")]
     [InlineData(typeof(GMLevelEight), "EightBossLeft")]
     [InlineData(typeof(GMLevelNine), "SkullMaskLeft")]
     [InlineData(typeof(GMLevelTen), "FinalBoss")]
     [InlineData(typeof(GMELEVEN), "bossEleven")]
+    [InlineData(typeof(GMTWELVE), "bossTwelve")]
     [InlineData(typeof(GMTHIRTEEN), "bossThirteen")]
     public void ThePlayerAndTheBossGoneInOneStepLoadTheMenu(System.Type manager, string bossName)
     {
