@@ -61,6 +61,7 @@ public class FourMiniFlyers : MonoBehaviour {
 			AddBloodToMeter();
 			AddScoreOne();
 			Destroy(gameObject);
+			enabled = false;
 			int newGetOne = Random.Range(0,1);
 			int getOne = Random.Range(0,100);
 			if(newGetOne == 0) {

@@ -51,6 +51,7 @@ public class LevelFourEnemy : MonoBehaviour {
 			AddBloodToMeter ();
 			AddScoreOne ();
 			Destroy (gameObject);
+			enabled = false;
 
 			int randomInt = Random.Range (0, 1);
 			// The odds match LevelFiveEnemy: 0-45 drops big, 46-90 small, 95 and up the player

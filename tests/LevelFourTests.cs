@@ -99,6 +99,30 @@ public class LevelFourTests : WorldTest
     }
 
     [Fact]
+    public void AFlyerAndAStarShotDownBeforeASlowFrameAreScoredOnceEach()
+    {
+        var gm = Manager<GameManagerLevelFour>();
+        Camera();
+        Player(-20, -20);
+        var flyer = Body("FlyingThing", "Enemy", 5, 3).AddComponent<FourMiniFlyers>();
+        flyer.health = 3;
+        flyer.powerThingBig = PowerDrop(true);
+        flyer.powerThingSmall = PowerDrop(false);
+        flyer.powerForPlayer = World.Prefab("Medalion");
+        var star = UnityEngine.Object.Instantiate(Enemy(Prefab("EyeMiniStar", "Enemy", typeof(BoxCollider2D))), new Vector3(5, -3), Quaternion.identity);
+
+        World.Step();
+        foreach (var target in new Component[] { flyer, star })
+            Body("Shot", "Lazer", target.transform.position.x, target.transform.position.y, 0.2f);
+        World.Step();
+        World.Frame(0.04f);
+        Assert.False(flyer);
+        Assert.False(star);
+        Assert.Equal("2", gm.myScoreGUI.text);
+        Assert.Equal(4, gm.myBloodGUI.value);
+    }
+
+    [Fact]
     public void TheBossIgnoresShotsInItsIntroThenCatchesThePlayerWithAnOrbAndItsDashFreesThem()
     {
         Camera(3);
