@@ -59,12 +59,13 @@ public partial class SandSpawnersBoss : MonoBehaviour {
             Instantiate(blood, transform.position, Quaternion.identity);
 		    // Destroy takes effect at the end of the frame, so the rest of this step still runs.
 		    Destroy(gameObject);	
+		    enabled = false;
 		}
 
         // Needs an object named SandBoss with SandFinalBoss in the scene; Find returns null
         // otherwise and this line throws.
         if(GameObject.Find("SandBoss").GetComponent<SandFinalBoss>().health <= 1000){
-            gameObject.transform.localScale = new Vector2(1.5f,1.5f);
+            gameObject.transform.localScale = new Vector2(facingLeft ? 1.5f : -1.5f,1.5f);
         }
         
 

@@ -66,6 +66,7 @@ public partial class SandSpawnersD : MonoBehaviour {
 		        // Destroy is deferred to the end of the frame, so the code below still runs this
 		        // step.
 		        Destroy(gameObject);	
+		        enabled = false;
 		}
 
         // Latches: once at or below the player's height it follows for good, as nothing here

@@ -127,6 +127,42 @@ public class LevelSixTests : WorldTest
     }
 
     [Fact]
+    public void TheWeakBossesCloneFacesThePlayerAndSandEnemiesShotBeforeASlowFrameScoreOnce()
+    {
+        var gm = Manager<GMLevelSix>();
+        var cam = Camera();
+        gm.cameraRB = cam.transform;
+        gm.snake = World.Prefab("Snake");
+        Player(6, 6);
+        var final = Make("SandBoss", typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Animator));
+        var boss = Fill(final.AddComponent<SandFinalBoss>(), n => World.Prefab(n));
+        boss.healthBar = Meter();
+        boss.cameraT = cam.transform;
+        boss.top = Marker(0, 3).transform;
+        boss.bottom = Marker(0, -3).transform;
+        boss.health = 800;
+        var clone = Prefab("SandClone", "Enemy", typeof(BoxCollider2D), typeof(SandSpawnersBoss)).GetComponent<SandSpawnersBoss>();
+        clone.health = 3;
+        clone.blood = World.Prefab("Blood");
+        clone.powerThingBig = PowerDrop(true);
+        clone.powerThingSmall = PowerDrop(false);
+        clone = UnityEngine.Object.Instantiate(clone, final.transform.position, Quaternion.identity);
+        var sand = UnityEngine.Object.Instantiate(Sand(typeof(SandSpawnersD), "SandDown"), new Vector3(3, 2), Quaternion.identity);
+
+        World.Step(3);
+        Assert.Equal(-1.5f, clone.transform.localScale.x);
+
+        foreach (var target in new Component[] { clone, sand })
+            Body("Shot", "Lazer", target.transform.position.x, target.transform.position.y, 0.2f);
+        World.Step();
+        World.Frame(0.04f);
+        Assert.False(clone);
+        Assert.False(sand);
+        Assert.Equal("2", gm.myScoreGUI.text);
+        Assert.Equal(2, Count("Blood(Clone)"));
+    }
+
+    [Fact]
     public void OneSnakeAtATimeBitesThePlayerAndIsShotDownThenAnotherComes()
     {
         var gm = Manager<GMLevelSix>();
