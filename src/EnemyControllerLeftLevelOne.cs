@@ -41,13 +41,13 @@ public class EnemyControllerLeftLevelOne : MonoBehaviour
         switch(Random.Range(0,3))
         {
             case 0:
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 break;
             case 1:
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 break;
             case 2:
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 break;
         }
         isScoreAdded = false;
@@ -116,7 +116,7 @@ public class EnemyControllerLeftLevelOne : MonoBehaviour
             }
             if (gotHit <= 0)
             {
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 enemySR.material = spriteMaterial;
                 hit = false;
                 gotHit = 2;

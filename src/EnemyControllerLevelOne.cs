@@ -39,13 +39,13 @@ public class EnemyControllerLevelOne : MonoBehaviour
         switch (Random.Range(0, 3))
         {
             case 0:
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 break;
             case 1:
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 break;
             case 2:
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 break;
         }
         isScoreAdded = false;
@@ -105,7 +105,7 @@ public class EnemyControllerLevelOne : MonoBehaviour
             }
             if (gotHit <= 0)
             {
-                enemySR.color = new Color(255, 0, 185, 1);
+                enemySR.color = new Color(1, 0, 185 / 255f, 1);
                 enemySR.material = spriteMaterial;
                 hit = false;
                 gotHit = 2;
