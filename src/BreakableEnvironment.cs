@@ -21,6 +21,7 @@ public class BreakableEnvironment : MonoBehaviour
         {
             Instantiate(krumble, transform.position, Quaternion.identity);
             Destroy(gameObject);
+            enabled = false;
         }
     }
     

@@ -68,6 +68,7 @@ public class EnemyControllerLevelOne : MonoBehaviour
 
             Instantiate(blood, transform.position, Quaternion.identity);
             Destroy(gameObject);
+            enabled = false;
            
             int bloodBottleSpawnChance = Random.Range(0, 1);
             int bloodSpawnNumber = Random.Range(0, 100);

@@ -55,6 +55,7 @@ public partial class FinalMiniBatLeftS : MonoBehaviour
 			// Destroy takes effect at the end of the frame, so the drops below still spawn at this
 			// position.
 			Destroy (this.gameObject);
+			enabled = false;
 
 			// Integer Random.Range excludes its max, so rand is always 0 and rand2 runs 0 to 99.
 			// That gives 46% big, 45% small, 1% player power and 8% nothing.

@@ -406,6 +406,7 @@ public partial class MORHBAT : MonoBehaviour
             AddScore();
             Instantiate(blood, transform.position, Quaternion.identity);
             Destroy(gameObject);
+            enabled = false;
                 
         }
 

@@ -30,6 +30,7 @@ public class MoleDie : MonoBehaviour {
 			AddScore ();
 			Instantiate (blood, transform.position, Quaternion.identity);	
 			Destroy (this.gameObject);
+			enabled = false;
             int randomNumPower = UnityEngine.Random.Range(0, 1);
             int randomPowerChance = UnityEngine.Random.Range(0, 100);
             if (randomNumPower == 0)

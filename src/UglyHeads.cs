@@ -77,6 +77,7 @@ public partial class UglyHeads : MonoBehaviour {
                 AddScore();
                 Instantiate (blood, transform.position, Quaternion.identity);
                 Destroy(gameObject);
+                enabled = false;
         }
 
         // Timers count physics steps.
