@@ -67,6 +67,7 @@ public class FallingRocksFinal : MonoBehaviour
             }
             Instantiate(krumble, transform.position, Quaternion.identity);
             Destroy(gameObject);
+            enabled = false;
         }
         // Once the rock is 5 units below the camera it slides sideways instead of falling, with
         // one splash; clearing the flag keeps this to a single time.

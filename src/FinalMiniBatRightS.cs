@@ -61,6 +61,7 @@ public partial class FinalMiniBatRightS : MonoBehaviour {
 			// Destroy is deferred to the end of the frame, so transform.position stays valid for
 			// the drops below.
 			Destroy(gameObject);
+			enabled = false;
 			// Integer Random.Range excludes the max, so this is always 0 and the drop roll always
 			// runs.
 			int newGetOne = Random.Range(0,1);

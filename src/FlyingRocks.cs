@@ -80,6 +80,7 @@ public partial class FlyingRocks : MonoBehaviour {
 			// position.
 			Instantiate(krumble,transform.position, Quaternion.identity);
 			Destroy(gameObject);
+			enabled = false;
 		}
 		
 		if(hit == false) {

@@ -52,6 +52,7 @@ public class Health : MonoBehaviour{
 		if (health <= 0) {
 			AddBloodToMeter ();
 			Destroy (gameObject);
+			enabled = false;
 			Instantiate (explosion, transform.position, Quaternion.identity);
 
 			// Gives 0 to 9: one chance in ten of the big drop, otherwise the small one.

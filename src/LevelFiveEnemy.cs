@@ -53,6 +53,7 @@ public class LevelFiveEnemy : MonoBehaviour {
 			// Destroy takes effect at the end of the frame, so transform.position below is still
 			// valid for the drop.
 			Destroy (gameObject);
+			enabled = false;
 			int randomInt = Random.Range (0, 1);
 			// The pick is 0-99. 0-45 drops a big power-up, 46-90 a small one, 95 and up the player
 			// power, anything else nothing.

@@ -79,6 +79,7 @@ public partial class SandSpawners : MonoBehaviour {
 			AddScore ();
 			Instantiate(blood, transform.position, Quaternion.identity);
 			Destroy(gameObject);
+			enabled = false;
 			
 		}
 		//stop rising/ start following player

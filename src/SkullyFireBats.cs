@@ -75,6 +75,7 @@ public class SkullyFireBats : MonoBehaviour {
                 AddBloodToMeter();
                 Instantiate(blood, transform.position, Quaternion.identity);
                 Destroy(gameObject);
+                enabled = false;
             }
 
             if (hit)
@@ -104,6 +105,7 @@ public class SkullyFireBats : MonoBehaviour {
             {
                 Instantiate(hitSparkBlue, transform.position, Quaternion.identity);
                 Destroy(gameObject);
+                enabled = false;
             }
             if (hitShield)
             {
