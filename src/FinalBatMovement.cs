@@ -759,7 +759,8 @@ public partial class FinalBatMovement : MonoBehaviour
         }
 
         // This runs after the stage logic in the same tick, so the zero velocity overrides what a
-        // stage set. The stages keep running until winDelayTimer runs out.
+        // stage set. The stages keep running until winDelayTimer runs out. winLevel is not set
+        // again once the final fight has begun.
         if (health <= 0)
         {
             
@@ -771,7 +772,7 @@ public partial class FinalBatMovement : MonoBehaviour
                 winDelayTimer--;
             }
 
-            if(winDelayTimer <= 0)
+            if(winDelayTimer <= 0 && !finalFight)
             {
                 stageOne = false;
                 stageOneFirstMove = false;

@@ -209,6 +209,10 @@ public class LevelTenTests : WorldTest
         Assert.True(bat.finalFight);
         Assert.Equal(3.5f, bat.transform.localScale.x);
         Assert.NotEqual(0, Count("ExplosionFX(Clone)"));
+        // Its last stand ends its move at center + 7 and stays there.
+        World.Step(100);
+        Assert.Equal(center.transform.position.x + 7, bat.transform.position.x);
+        Assert.False(bat.winLevel);
     }
 
     [Fact]
