@@ -567,7 +567,7 @@ public partial class FinalBatMovement : MonoBehaviour
                     // On each side the bat drifts vertically at 500 × 0.02 = 10 units per second.
                     // It stops after 50 to 149 ticks, winds up for 20 to 29 ticks with goldThunder
                     // shown, then rams across.
-                    mySR.color = new Color(255f, 58f, 0f, 1f);
+                    mySR.color = new Color(1f, 58 / 255f, 0f, 1f);
                     myAnim.SetBool("StartSpin", false);
                     stageOne = false;
                     stageTwo = false;
@@ -813,7 +813,7 @@ public partial class FinalBatMovement : MonoBehaviour
 
             if (flashENDTimer >= 0 && flashENDTimer <= 1)
             {
-                mySR.color = new Color(255f, 58f, 0f, 1f);
+                mySR.color = new Color(1f, 58 / 255f, 0f, 1f);
             }
 
             if(flashENDTimer <= 0)
@@ -925,7 +925,7 @@ public partial class FinalBatMovement : MonoBehaviour
 
             if (flashENDTimer >= 0 && flashENDTimer <= 1)
             {
-                mySR.color = new Color(255f, 58f, 0f, 1f);
+                mySR.color = new Color(1f, 58 / 255f, 0f, 1f);
             }
 
             if (flashENDTimer <= 0)
@@ -1001,7 +1001,7 @@ public partial class FinalBatMovement : MonoBehaviour
                 }
                 if(stageThree)
                 {
-                    mySR.color = new Color(255f, 58f, 0f, 1f);
+                    mySR.color = new Color(1f, 58 / 255f, 0f, 1f);
                 }
 
                 mySR.material = spriteMaterial;
