@@ -30,14 +30,15 @@ public partial class LevelTenStuff : MonoBehaviour {
             }
         }
 
-        // This marker is not destroyed here, so both flags are set again on every step the camera
-        // is at or past it.
+        // This marker is not destroyed here; stormStarted sets both flags only on the first step
+        // the camera is at or past it.
         if (goingUpSpot)
         {
-            if (cameraObject.transform.position.x >= goingUpSpot.transform.position.x)
+            if (cameraObject.transform.position.x >= goingUpSpot.transform.position.x && !stormStarted)
             {
                 startMultiShock = true;
                 shocks = true;
+                stormStarted = true;
             }
         }
 
@@ -245,6 +246,7 @@ public partial class LevelTenStuff : MonoBehaviour {
     public int onTime;
     bool startMultiShock;
     bool shocks;
+    bool stormStarted;
 
     public Camera flashScreen;
     bool startFlashing = true;

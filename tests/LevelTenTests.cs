@@ -298,6 +298,8 @@ public class LevelTenTests : WorldTest
         StepUntil(() => cam.transform.position.x >= 25, "the camera at the going-up spot", 300);
         World.Step(60);
         Assert.True(boss.introBoss);
+        // The storm's spawners start once: the two very far spawners have each sent one bolt.
+        Assert.Equal(2, Count("LightingBVeryFar(Clone)"));
         var bolt = GameObject.Find("LightingBVeryFar(Clone)");
         Assert.True(bolt.GetComponent<SpriteRenderer>().color.a < 1);
         Assert.NotEqual(0, Count("LightingShock(Clone)") + Count("LightingShockA(Clone)"));
