@@ -30,6 +30,7 @@ public class WolfBossMovement : MonoBehaviour
     public GameObject bulletFour;
     public GameObject finalSpot;
     public bool justGotThere;
+    bool finalMoveQueued;
     public bool finalStage;
 
     public GameObject blastBallOneP;
@@ -469,7 +470,8 @@ public class WolfBossMovement : MonoBehaviour
 
         // Retreat starts at 1000 health or less, or once the "Main Camera" object passes `leave`.
         // The boss outruns the camera by 1 unit/s, fades toward transparent and becomes
-        // unhittable. MoveToFinalLocation runs 5 s of scaled time later and ends this branch.
+        // unhittable. MoveToFinalLocation is queued once, runs 5 s of scaled time later and ends
+        // this branch.
         if (stageOneAttackOne)
         {
             // Depends on an object named exactly "Main Camera".
@@ -488,7 +490,11 @@ public class WolfBossMovement : MonoBehaviour
                 startMovingInOne = false;
                 stageOneStarted = false;
 
-                Invoke("MoveToFinalLocation", 5f);
+                if (!finalMoveQueued)
+                {
+                    Invoke("MoveToFinalLocation", 5f);
+                    finalMoveQueued = true;
+                }
             }
         }
 

@@ -243,12 +243,15 @@ public class LevelTenTests : WorldTest
         Shoot("Lazer", wolf.transform.position);
         Assert.False(wolf.GetComponent<EdgeCollider2D>().enabled);
         Assert.Equal(6, wolf.GetComponent<Rigidbody2D>().velocity.x);
-        World.Step(260);
+        StepUntil(() => wolf.finalStage, "the wolf's last stage", 300);
+        World.Step();
         Assert.True(wolf.finalStage);
         Assert.InRange(wolf.transform.position.x - wolf.finalSpot.transform.position.x, -0.2f, 0.2f);
 
-        // The last fight waits for the bat to weaken, and for the wolf's queued calls to its last stage to run out.
+        // The last fight waits for the bat to weaken; the wolf is not sent back to its final spot again.
         leech.health = 2000;
+        World.Step(20);
+        Assert.True(wolf.transform.position.x < wolf.finalSpot.transform.position.x - 1);
         World.Step(300);
         StepUntil(() => wolf.startMovingInLast, "the wolf's return", 500);
         Assert.True(wolf.GetComponent<EdgeCollider2D>().enabled);
