@@ -7,9 +7,8 @@ public class FinalBatImage : MonoBehaviour
     void Start()
     {
         myRB = GetComponent<Rigidbody2D>();
-        // Set once. In Start, deltaTime is the frame time, so the speed depends on the frame rate
-        // at spawn.
-        myRB.velocity = new Vector2(200 * Time.deltaTime, 0);
+        // Set once, from the fixed step: 200 × 0.02 = 4 units per second at any frame rate.
+        myRB.velocity = new Vector2(200 * Time.fixedDeltaTime, 0);
         // Removed after 65 s.
         Destroy(gameObject, 65f);
     }
