@@ -9,8 +9,8 @@ public class WingAttack : MonoBehaviour {
 	void Start () {
 
         myRB = GetComponent<Rigidbody2D>();
-        // This is frame-rate dependent: at 60 fps it gives about -2.5 units per second.
-        myRB.velocity = new Vector2(-150 * Time.deltaTime, 0);
+        // -150 × 0.02 = -3 units per second at the fixed step, whatever the frame rate.
+        myRB.velocity = new Vector2(-150 * Time.fixedDeltaTime, 0);
         Destroy(gameObject, 4f);
 
 	}

@@ -346,6 +346,22 @@ public class LevelTenTests : WorldTest
     }
 
     [Fact]
+    public void TheBatsWingAttackAndImageKeepTheirSpeedOnLongFrames()
+    {
+        var cam = Camera();
+        var player = Player();
+        var bat = FinalBoss(cam, player, 10);
+        bat.moveSpeed = 200;
+        bat.wingAttack = Prefab("WingAttack", "Untagged", typeof(WingAttack));
+        bat.shotSpot = bat.transform;
+        var image = Make("FinalBatImage", typeof(Rigidbody2D)).AddComponent<FinalBatImage>();
+
+        StepUntil(() => Count("WingAttack(Clone)") > 0, "a wing attack", 200, () => World.Frame(0.05f));
+        Assert.Equal(new Vector2(-3, 0), GameObject.Find("WingAttack(Clone)").GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal(new Vector2(4, 0), image.GetComponent<Rigidbody2D>().velocity);
+    }
+
+    [Fact]
     public void TheFylerTracksThePlayersHeightAndItsShieldComesBackAfterItBreaks()
     {
         var cam = Camera();
