@@ -21,17 +21,17 @@ public class FINALbatWINGS : MonoBehaviour
         myRB = GetComponent<Rigidbody2D>();
         
 
-        // Time.deltaTime in Start is the frame time, not the fixed step that FixedUpdate sees.
+        // The launch uses the fixed step that FixedUpdate sees, not the frame time of Start.
         int randomPos = Random.Range(0, 2);
 
         switch (randomPos)
         {
             case 0:
-                myRB.velocity = new Vector2(-100 * Time.deltaTime, 100 * Time.deltaTime);
+                myRB.velocity = new Vector2(-100 * Time.fixedDeltaTime, 100 * Time.fixedDeltaTime);
                 justSpawn = true;
                 break;
             case 1:
-                myRB.velocity = new Vector2(-100 * Time.deltaTime, -100 * Time.deltaTime);
+                myRB.velocity = new Vector2(-100 * Time.fixedDeltaTime, -100 * Time.fixedDeltaTime);
                 justSpawn = true;
                 break;
         }
