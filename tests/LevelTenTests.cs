@@ -209,6 +209,10 @@ public class LevelTenTests : WorldTest
         Assert.True(bat.finalFight);
         Assert.Equal(3.5f, bat.transform.localScale.x);
         Assert.NotEqual(0, Count("ExplosionFX(Clone)"));
+        // Its last stand ends its move at center + 7 and stays there.
+        World.Step(100);
+        Assert.Equal(center.transform.position.x + 7, bat.transform.position.x);
+        Assert.False(bat.winLevel);
     }
 
     [Fact]
@@ -239,12 +243,15 @@ public class LevelTenTests : WorldTest
         Shoot("Lazer", wolf.transform.position);
         Assert.False(wolf.GetComponent<EdgeCollider2D>().enabled);
         Assert.Equal(6, wolf.GetComponent<Rigidbody2D>().velocity.x);
-        World.Step(260);
+        StepUntil(() => wolf.finalStage, "the wolf's last stage", 300);
+        World.Step();
         Assert.True(wolf.finalStage);
         Assert.InRange(wolf.transform.position.x - wolf.finalSpot.transform.position.x, -0.2f, 0.2f);
 
-        // The last fight waits for the bat to weaken, and for the wolf's queued calls to its last stage to run out.
+        // The last fight waits for the bat to weaken; the wolf is not sent back to its final spot again.
         leech.health = 2000;
+        World.Step(20);
+        Assert.True(wolf.transform.position.x < wolf.finalSpot.transform.position.x - 1);
         World.Step(300);
         StepUntil(() => wolf.startMovingInLast, "the wolf's return", 500);
         Assert.True(wolf.GetComponent<EdgeCollider2D>().enabled);
@@ -294,6 +301,8 @@ public class LevelTenTests : WorldTest
         StepUntil(() => cam.transform.position.x >= 25, "the camera at the going-up spot", 300);
         World.Step(60);
         Assert.True(boss.introBoss);
+        // The storm's spawners start once: the two very far spawners have each sent one bolt.
+        Assert.Equal(2, Count("LightingBVeryFar(Clone)"));
         var bolt = GameObject.Find("LightingBVeryFar(Clone)");
         Assert.True(bolt.GetComponent<SpriteRenderer>().color.a < 1);
         Assert.NotEqual(0, Count("LightingShock(Clone)") + Count("LightingShockA(Clone)"));
@@ -334,6 +343,22 @@ public class LevelTenTests : WorldTest
         Assert.Equal(0, wings.transform.position.y, 1);
         World.Step(500);
         Assert.False(ball);
+    }
+
+    [Fact]
+    public void TheBatsWingAttackAndImageKeepTheirSpeedOnLongFrames()
+    {
+        var cam = Camera();
+        var player = Player();
+        var bat = FinalBoss(cam, player, 10);
+        bat.moveSpeed = 200;
+        bat.wingAttack = Prefab("WingAttack", "Untagged", typeof(WingAttack));
+        bat.shotSpot = bat.transform;
+        var image = Make("FinalBatImage", typeof(Rigidbody2D)).AddComponent<FinalBatImage>();
+
+        StepUntil(() => Count("WingAttack(Clone)") > 0, "a wing attack", 200, () => World.Frame(0.05f));
+        Assert.Equal(new Vector2(-3, 0), GameObject.Find("WingAttack(Clone)").GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal(new Vector2(4, 0), image.GetComponent<Rigidbody2D>().velocity);
     }
 
     [Fact]
