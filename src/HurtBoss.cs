@@ -19,6 +19,7 @@ public class HurtBoss : MonoBehaviour {
 		bossScript = GameObject.Find ("BaldWizGlow").GetComponent<BossWizard> ();
 		bossTwoScript = GameObject.Find ("GreenBat").GetComponent<GreenBatOne> ();
 
+		boss = GameObject.Find ("BaldWizGlow");
 		bossTwo = GameObject.Find ("GreenBat");
 		playerScript = GameObject.Find ("BlueHeadPlayer").GetComponent<MyController> ();
 	}

@@ -230,6 +230,7 @@ public class LevelOneTests : WorldTest
         Assert.True(bat);
         Shoot("Lazer", new Vector3(20, 20));
         Assert.False(bat);
+        Assert.False(wizard);
         Assert.True(player.playerBeatFirstBoss);
         Assert.Same(player.slashIcon, GameObject.Find("PlayerBeatFirstBoss").GetComponent<SpriteRenderer>().sprite);
     }
