@@ -361,12 +361,12 @@ public partial class WaterStar : MonoBehaviour {
                 if(health <= 15)
                 {
                     enemySR.color = origColor;
-                    enemySR.material = material;
+                    enemySR.material = spriteMaterial;
                 }
                 if (health > 15)
                 {
                     enemySR.color = Color.red;
-                    enemySR.material = material;
+                    enemySR.material = spriteMaterial;
                 }
                 
                 hit = false;
