@@ -49,9 +49,9 @@ public class TurrentBulletMovement : MonoBehaviour {
 		{
 			if (playerSpot.position.x < transform.position.x)
 			{
-				// Horizontal speed is scaled by the frame's deltaTime at spawn. At 0.02 s,
-				// leftward is 600 * 0.02 = 12 units/s and rightward is 500 * 0.02 = 10.
-				myRB.velocity = new Vector2(-600f * Time.deltaTime, -3);
+				// Horizontal speed is scaled by the fixed step (0.02 s): leftward is
+				// 600 * 0.02 = 12 units/s and rightward is 500 * 0.02 = 10.
+				myRB.velocity = new Vector2(-600f * Time.fixedDeltaTime, -3);
                 if (gameObject.name == "FireBlast(Clone)")
                 {
                     // Scale size depends on the prefab name. Negative x mirrors the sprite when
@@ -68,7 +68,7 @@ public class TurrentBulletMovement : MonoBehaviour {
 		{
 			if (playerSpot.position.x < transform.position.x)
 			{
-				myRB.velocity = new Vector2(-600f * Time.deltaTime, 3);
+				myRB.velocity = new Vector2(-600f * Time.fixedDeltaTime, 3);
                 if (gameObject.name == "FireBlast(Clone)")
                 {
                     transform.localScale = new Vector2(0.3f, 0.3f);
@@ -83,7 +83,7 @@ public class TurrentBulletMovement : MonoBehaviour {
 		{
 			if (playerSpot.position.x > transform.position.x)
 			{
-				myRB.velocity = new Vector2(500f * Time.deltaTime, -3);
+				myRB.velocity = new Vector2(500f * Time.fixedDeltaTime, -3);
                 if (gameObject.name == "FireBlast(Clone)")
                 {
                     transform.localScale = new Vector2(-0.3f, 0.3f);
@@ -98,7 +98,7 @@ public class TurrentBulletMovement : MonoBehaviour {
 		{
 			if (playerSpot.position.x > transform.position.x)
 			{
-				myRB.velocity = new Vector2(500f * Time.deltaTime, 3);
+				myRB.velocity = new Vector2(500f * Time.fixedDeltaTime, 3);
                 if (gameObject.name == "FireBlast(Clone)")
                 {
                     transform.localScale = new Vector2(-0.3f, 0.3f);
@@ -116,7 +116,7 @@ public class TurrentBulletMovement : MonoBehaviour {
 			{
 				if (playerSpot.position.x > transform.position.x)
 				{
-					myRB.velocity = new Vector2(500f * Time.deltaTime, 0);
+					myRB.velocity = new Vector2(500f * Time.fixedDeltaTime, 0);
                     if (gameObject.name == "FireBlast(Clone)")
                     {
                         transform.localScale = new Vector2(-0.3f, 0.3f);
@@ -134,7 +134,7 @@ public class TurrentBulletMovement : MonoBehaviour {
 			{
 				if (playerSpot.position.x < transform.position.x)
 				{
-					myRB.velocity = new Vector2(-600f * Time.deltaTime, 0);
+					myRB.velocity = new Vector2(-600f * Time.fixedDeltaTime, 0);
                     if (gameObject.name == "FireBlast(Clone)")
                     {
                         transform.localScale = new Vector2(0.3f, 0.3f);

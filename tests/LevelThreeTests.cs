@@ -256,6 +256,9 @@ public class LevelThreeTests : WorldTest
         var low = Blast("FireBlast");
         World.Step();
         Assert.Equal(new Vector2(-12, -3), low.GetComponent<Rigidbody2D>().velocity);
+        var slowFrame = Blast("FireBlast");
+        World.Frame(0.05f);
+        Assert.Equal(new Vector2(-12, -3), slowFrame.GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(0.3f, low.transform.localScale.x);
         player.transform.position = new Vector3(12, 1);
         var level = Blast("FireBlast");
