@@ -8,12 +8,12 @@ public class OrbLSevenBoss : MonoBehaviour {
 
     void Start() {
         myRB = GetComponent<Rigidbody2D>();
-        // Only these two clone names move, at moveSpeed × deltaTime fixed at Start.
+        // Only these two clone names move, at moveSpeed × the fixed step, set at Start.
         if (gameObject.name == "OrbObject(Clone)") {
-            myRB.velocity = new Vector2(moveSpeed * Time.deltaTime, 0);
+            myRB.velocity = new Vector2(moveSpeed * Time.fixedDeltaTime, 0);
         }
         if (gameObject.name == "OrbObjectTen(Clone)") {
-            myRB.velocity = new Vector2(moveSpeed * Time.deltaTime, 0);
+            myRB.velocity = new Vector2(moveSpeed * Time.fixedDeltaTime, 0);
         }
         // Starts at 0.2 scale and closes 5% of the gap to 1 each step. The orb is removed after 4
         // s.

@@ -146,6 +146,19 @@ public class LevelSevenTests : WorldTest
     }
 
     [Fact]
+    public void TheBearsOrbFliesAtItsSpeedWhateverTheFrameItIsShotIn()
+    {
+        Manager<GMLevelSeven>();
+        Make("LevelSeven");
+        Player();
+        Camera();
+        var (bear, _, _) = Bear(10, -100);
+        bear.timeToShoot = 1;
+        StepUntil(() => GameObject.Find("OrbObject(Clone)"), "the bear's orb", 10, () => World.Frame(0.05f));
+        Assert.Equal(-8, GameObject.Find("OrbObject(Clone)").GetComponent<Rigidbody2D>().velocity.x, 3);
+    }
+
+    [Fact]
     public void ALongTouchMakesTheBearBiteThePlayerBackToTheLeft()
     {
         Manager<GMLevelSeven>();
