@@ -33,32 +33,32 @@ public class SharkBlast : MonoBehaviour
         {
             case 0:
                 {
-                    myRB.velocity = new Vector2(250f * Time.deltaTime, -50f * Time.deltaTime);
+                    myRB.velocity = new Vector2(250f * Time.fixedDeltaTime, -50f * Time.fixedDeltaTime);
                     break;
                 }
             case 1:
                 {
-                    myRB.velocity = new Vector2(250f * Time.deltaTime, -25f * Time.deltaTime);
+                    myRB.velocity = new Vector2(250f * Time.fixedDeltaTime, -25f * Time.fixedDeltaTime);
                     break;
                 }
             case 2:
                 {
-                    myRB.velocity = new Vector2(250f * Time.deltaTime, 50f * Time.deltaTime);
+                    myRB.velocity = new Vector2(250f * Time.fixedDeltaTime, 50f * Time.fixedDeltaTime);
                     break;
                 }
             case 3:
                 {
-                    myRB.velocity = new Vector2(250f * Time.deltaTime, 150f * Time.deltaTime);
+                    myRB.velocity = new Vector2(250f * Time.fixedDeltaTime, 150f * Time.fixedDeltaTime);
                     break;
                 }
             case 4:
                 {
-                    myRB.velocity = new Vector2(250f * Time.deltaTime, 75f * Time.deltaTime);
+                    myRB.velocity = new Vector2(250f * Time.fixedDeltaTime, 75f * Time.fixedDeltaTime);
                     break;
                 }
             case 5:
                 {
-                    myRB.velocity = new Vector2(250f * Time.deltaTime, 25f * Time.deltaTime);
+                    myRB.velocity = new Vector2(250f * Time.fixedDeltaTime, 25f * Time.fixedDeltaTime);
                     break;
                 }
         }

@@ -138,6 +138,19 @@ public class LevelElevenTests : WorldTest
     }
 
     [Fact]
+    public void TheSharksBlastFliesAtItsSpeedWhateverTheFrameItIsShotIn()
+    {
+        Player().transform.position = new Vector3(0, 30);
+        var shark = Shark(Camera(5), 0, -4);
+        shark.lives = 2;
+        shark.health = shark.maxHealth = 3;
+        shark.startLowSeaStage = Marker(0);
+        StepUntil(() => shark.lowSeaLevel, "the shark backing off", 300);
+        StepUntil(() => GameObject.Find("SharkBlast(Clone)"), "a shark blast", 100, () => World.Frame(0.05f));
+        Assert.Equal(5, GameObject.Find("SharkBlast(Clone)").GetComponent<Rigidbody2D>().velocity.x, 3);
+    }
+
+    [Fact]
     public void ASharkBlastCarriesTheCaughtPlayerBackToTheSharkAndLetsGo()
     {
         var cam = Camera();
