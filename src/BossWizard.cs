@@ -244,7 +244,7 @@ public partial class BossWizard : MonoBehaviour
             alreadyShooting = false;
         }
 
-        if (dead == false && alreadyShooting == false && firstStage == true || secondStage == true)
+        if (dead == false && alreadyShooting == false && (firstStage == true || secondStage == true))
         {
             sonicBoomCounter--;
 
@@ -419,6 +419,7 @@ public partial class BossWizard : MonoBehaviour
         }
         if (target.gameObject.tag == "PowerSonicBoom" && intro != true)
         {
+            hit = true;
             health -= 6;
             bossHealthBar.value = health;
         }
