@@ -74,7 +74,7 @@ public partial class ShieldScript : MonoBehaviour {
         if (GameObject.Find("DeathBat"))
         {
             PurpleBatController stage = GameObject.Find("DeathBat").GetComponent<PurpleBatController>();
-            if (stage.thirdStage == true)
+            if (stage.thirdStage == true && GameObject.Find("BlueHeadPlayer"))
             {
                 // Closes 5% of the gap to the player each step.
                 transform.position = Vector2.Lerp(transform.position, GameObject.Find("BlueHeadPlayer").transform.position, 0.05f);
