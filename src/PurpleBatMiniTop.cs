@@ -125,7 +125,7 @@ public class PurpleBatMiniTop : MonoBehaviour {
 			}
 			if (leftSide) {
 				//homing missile
-				miniT.position = Vector3.Slerp(miniT.position, playerRB.transform.position, 0.05f);
+				miniT.position = Vector3.Lerp(miniT.position, playerRB.transform.position, 0.05f);
 
 				// Stops within 3 units of screen centre and hands control to leftSideStop.
 				if (miniT.position.x >= centerScreen.position.x - 3) {
