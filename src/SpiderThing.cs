@@ -182,7 +182,7 @@ public class SpiderThing : MonoBehaviour {
                 if (x >= 46 && x <= 90) {
                     Instantiate(powerThingSmall, transform.position, Quaternion.Euler(0, 0, 0));
                 }
-                if (x >= 91 && x <= 99) {
+                if (x >= 91 && x <= 98) {
                     Instantiate(diamond, transform.position, Quaternion.Euler(0, 0, 0));
                 }
                 if (x >= 99 && x <= 100) {
