@@ -167,6 +167,7 @@ public class SpiderThing : MonoBehaviour {
         if (health <= 0) {
                 Instantiate(bloodSystem, transform.position, Quaternion.identity);
             Destroy(gameObject);
+            enabled = false;
             if (!isScoreAdded) {
                 AddScore();
                 isScoreAdded = true;

@@ -49,6 +49,7 @@ public class SpinnerHealth : MonoBehaviour {
             AddBloodToMeter();
             Instantiate(blood, transform.position, Quaternion.identity);
             Destroy(gameObject);
+            enabled = false;
         }
         if (hit) {
             // Uses the flash material and white colour until gotHit runs out.

@@ -298,6 +298,7 @@ public partial class WaterStar : MonoBehaviour {
             // Destroy is deferred to the end of the frame, so transform.position below still holds
             // the spot where the star died.
             Destroy(gameObject);
+            enabled = false;
 
             //I want to add a 50/50 chance to spawn a power thing
             int powerChance = Random.Range(0, 2);
