@@ -65,8 +65,10 @@ public class LevelManager : MonoBehaviour
             
 
 
-        // Restores normal time in case the previous scene was left while paused at timeScale 0.
+        // Restores normal time and the shared flag in case the previous scene was left while
+        // paused.
         Time.timeScale = 1;
+        paused = false;
 
         // PlayerPrefs.GetInt returns 0 for a missing key, so this writes 0 on a fresh save.
         // MaxHealth 0 matches none of the 5/8/10/15 cases below, so the health widgets keep their
@@ -83,7 +85,9 @@ public class LevelManager : MonoBehaviour
 
     }
 
-    void FixedUpdate()
+    // The keys are read in Update, which still runs while a pause holds time at 0 and stops
+    // FixedUpdate, so play, start and menu work on the pause screen.
+    void Update()
     {
 
 
@@ -92,18 +96,16 @@ public class LevelManager : MonoBehaviour
         pressUnPause = Input.GetButton("Play");
         pressMainMenu = Input.GetButton("Menu");
 
-        // Both checks read paused after the first may have changed it, so a press while paused
-        // runs UnPauseGame and then PCPauseGame in the same step. GetButton stays true while held,
-        // so this repeats every fixed step until release.
-        if (Input.GetButton("StartButton"))
+        // Start toggles once per press: while time stands still (after either pause) it resumes,
+        // otherwise it pauses.
+        if (Input.GetButtonDown("StartButton"))
         {
 
-            if (paused)
+            if (Time.timeScale == 0)
             {
                 UnPauseGame();
             }
-
-            if (!paused)
+            else
             {
                 PCPauseGame();
             }
@@ -125,9 +127,10 @@ public class LevelManager : MonoBehaviour
         {
             PCPauseGame();
         }
+    }
 
-        
-
+    void FixedUpdate()
+    {
         if (mainArea)
         {
             // Rewritten every fixed step while MainArea exists, so other code cannot keep changed

@@ -79,6 +79,29 @@ public class PauseTests : WorldTest
     }
 
     [Fact]
+    public void WhilePausedPlayResumesStartTogglesAndMenuGoesBack()
+    {
+        Player();
+        var gm = Level();
+        World.Step();
+        Press("Pause");
+        Press("Play");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(gm.GetComponent<AudioSource>().isPlaying);
+
+        Press("StartButton");
+        Assert.Equal(0, Time.timeScale);
+        World.Step();
+        Press("StartButton");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(gm.pause.activeSelf);
+
+        Press("Pause");
+        Press("Menu");
+        Assert.Equal("main_menu", World.SceneName);
+    }
+
+    [Fact]
     public void TheOnScreenPauseSetsTheSharedFlagAndSavesThePlayersAttack()
     {
         var player = Player();
