@@ -623,7 +623,10 @@ public class LevelManager : MonoBehaviour
     /// </summary>
     public void UnPauseGame()
     {
-        pause.SetActive(true);
+        if (pause)
+        {
+            pause.SetActive(true);
+        }
         gameMainMenu.SetActive(false);
         paused = false;
         if (unPause)
