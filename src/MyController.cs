@@ -46,7 +46,10 @@ public class MyController : MonoBehaviour {
     private SpriteRenderer playerSprite;
     public GameObject hitSpark;
 
+    // Fire1 went down in a frame with no physics step; the next step fires it.
     private bool shoot;
+    // A step has fired this frame's press, so further steps and Update in that frame leave it.
+    private bool shotThisFrame;
     private bool powerShot;
 
     private GameObject healthImageOne;
@@ -130,6 +133,12 @@ public class MyController : MonoBehaviour {
         }
     }
 
+    // Button-down holds for a whole rendered frame, which may run no physics step or several.
+    void Update() {
+        shoot |= !shotThisFrame && CrossPlatformInputManager.GetButtonDown("Fire1");
+        shotThisFrame = false;
+    }
+
     void FixedUpdate() {
         //Destroy Player
         if (health <= 0) {
@@ -167,7 +176,8 @@ public class MyController : MonoBehaviour {
         if (!intro) {
             float moveHorizontal = CrossPlatformInputManager.GetAxis("Horizontal");
             float moveVertical = CrossPlatformInputManager.GetAxis("Vertical");
-            bool shooting = CrossPlatformInputManager.GetButtonDown("Fire1");
+            bool shooting = shoot || !shotThisFrame && CrossPlatformInputManager.GetButtonDown("Fire1");
+            shotThisFrame |= shooting;
             // The second assignment replaces y, so both axes follow input directly and no falling
             // speed is kept.
             myRB.velocity = new Vector2(moveHorizontal * moveSpeed, myRB.velocity.y);
@@ -266,6 +276,7 @@ public class MyController : MonoBehaviour {
                 Flip();
             }
         }
+        shoot = false;
     }
 
     void Flip() {

@@ -31,6 +31,24 @@ public class PlayerTests : WorldTest
     }
 
     [Fact]
+    public void APressFiresOnceInAFrameWithNoPhysicsStepOrWithTwo()
+    {
+        Player();
+        World.Step(2);
+        World.SetButton("Fire1", true);
+        World.Frame(0.04f);
+        World.Frame(0.02f);
+        Assert.Equal(1, Count("RedLaser(Clone)"));
+
+        World.SetButton("Fire1", false);
+        World.Step();
+        World.SetButton("Fire1", true);
+        World.Frame(0.01f);
+        World.Frame(0.01f);
+        Assert.Equal(2, Count("RedLaser(Clone)"));
+    }
+
+    [Fact]
     public void EnemyHitsCostHealthAndIconsUntilTheLevelReturnsToTheMenu()
     {
         Manager<GMLevelSeven>();
