@@ -39,7 +39,10 @@ public class Player2Controller : MonoBehaviour
     SpriteRenderer playerSprite;
     public GameObject hitSpark;
 
+    // Fire11 went down in a frame with no physics step; the next step fires it.
     bool shoot;
+    // A step has fired this frame's press, so further steps and Update in that frame leave it.
+    bool shotThisFrame;
 
 
 
@@ -61,6 +64,13 @@ public class Player2Controller : MonoBehaviour
         // Clears invincibility every 5 seconds, starting at 5, so the grace period after a hit
         // lasts up to 5 seconds, depending on when the hit lands.
         InvokeRepeating("Invulnerability", 5f,5f);
+    }
+
+    // Button-down holds for a whole rendered frame, which may run no physics step or several.
+    void Update()
+    {
+        shoot |= !shotThisFrame && Input.GetButtonDown("Fire11");
+        shotThisFrame = false;
     }
 
     void FixedUpdate()
@@ -100,7 +110,8 @@ public class Player2Controller : MonoBehaviour
 
        
     
-        bool fireBullet2 = Input.GetButtonDown("Fire11");
+        bool fireBullet2 = shoot || !shotThisFrame && Input.GetButtonDown("Fire11");
+        shotThisFrame |= fireBullet2;
         
 
         myRB.velocity = new Vector2(moveHorizontal2 * moveSpeed, myRB.velocity.y);
@@ -195,7 +206,7 @@ public class Player2Controller : MonoBehaviour
 
         }
 
-       
+        shoot = false;
          
     }
 

@@ -275,4 +275,27 @@ public class LevelOneTests : WorldTest
         World.Step(1000);
         Assert.False(p2);
     }
+
+    [Fact]
+    public void TheSecondPlayersPressFiresOnceInAFrameWithNoPhysicsStepOrWithTwo()
+    {
+        LevelOne();
+        Make("BaldWizGlow");
+        var p2 = Body("Player2", "Player", 0, 0).AddComponent<Player2Controller>();
+        p2.endIntro = Marker(0).transform;
+        p2.laserSpot = p2.transform;
+        p2.redLaser = Prefab("P2Laser", "Lazer");
+        World.Step(2);
+        World.SetButton("Fire11", true);
+        World.Frame(0.04f);
+        World.Frame(0.02f);
+        Assert.Equal(1, Count("P2Laser(Clone)"));
+
+        World.SetButton("Fire11", false);
+        World.Step();
+        World.SetButton("Fire11", true);
+        World.Frame(0.01f);
+        World.Frame(0.01f);
+        Assert.Equal(2, Count("P2Laser(Clone)"));
+    }
 }
