@@ -27,9 +27,9 @@ public class LaserMovement : MonoBehaviour {
 	{
 		preSPAWNOBJECTS = GameObject.Find ("PRESPAWNOBJECTS").GetComponent<PRESPAWNOBJECTS>();
 		myRB = GetComponent<Rigidbody2D> ();
-		// Speed is multiplied by the frame time at the moment of enabling, so launch speed depends
-		// on how long that frame took.
-		myRB.velocity =new Vector3(moveSpeed * Time.deltaTime,0,0);
+		// Speed is multiplied by the fixed step, so launch speed does not depend on how long the
+		// enabling frame took.
+		myRB.velocity =new Vector3(moveSpeed * Time.fixedDeltaTime,0,0);
 		Invoke ("HideYellowRight", 0.5f);
 	}
 
