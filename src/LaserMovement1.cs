@@ -24,9 +24,9 @@ public class LaserMovement1 : MonoBehaviour {
 	{
 		preSPAWNOBJECTS = GameObject.Find ("PRESPAWNOBJECTS").GetComponent<PRESPAWNOBJECTS>();
 		myRB = GetComponent<Rigidbody2D> ();
-		// The +1 is added after frame scaling. For example, moveYSpeed 60 with a 0.02 s frame
-		// gives 1.2 + 1 = 2.2.
-		myRB.velocity = new Vector3(moveSpeed * Time.deltaTime,moveYSpeed * Time.deltaTime +1,0);
+		// The +1 is added after scaling by the fixed step. For example, moveYSpeed 60 with a 0.02 s
+		// step gives 1.2 + 1 = 2.2.
+		myRB.velocity = new Vector3(moveSpeed * Time.fixedDeltaTime,moveYSpeed * Time.fixedDeltaTime +1,0);
 		// The string must match the lowercase method name exactly, or the timed hide never runs.
 		Invoke ("hideYellowRight", 0.5f);
 	}
