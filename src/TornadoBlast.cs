@@ -25,7 +25,7 @@ public class TornadoBlast : MonoBehaviour {
     private void OnEnable ()
     {
         myRB = GetComponent<Rigidbody2D>();
-        myRB.velocity = new Vector2 (moveSpeed * Time.deltaTime, 0f);
+        myRB.velocity = new Vector2 (moveSpeed * Time.fixedDeltaTime, 0f);
         Invoke("HideSonicBoom", .7f);
     }
 
