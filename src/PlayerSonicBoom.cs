@@ -36,10 +36,10 @@ public class PlayerSonicBoom : MonoBehaviour
     {
 
         // Set on every enable because pooled objects are reused. Speed is moveSpeed times the
-        // frame delta at the moment of enabling, along +x only.
+        // fixed step, along +x only.
         boomRB = GetComponent<Rigidbody2D>();
 
-        boomRB.velocity = new Vector2 (moveSpeed * Time.deltaTime, 0);
+        boomRB.velocity = new Vector2 (moveSpeed * Time.fixedDeltaTime, 0);
 
         Invoke("HideSonicBoom",.5f);
 
