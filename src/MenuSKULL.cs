@@ -48,10 +48,10 @@ public partial class MenuSKULL : MonoBehaviour {
 
         if (blinkStart)
         {
-            // Tinted while the counter is above 1 and shown in the original colour at 1 or below.
-            // The counter resets to 2 when it reaches 0.
+            // Counted down first, so it reads 1 and then 0: tinted at 1, shown in the original
+            // colour at 0 and reset to 2, so the tint shows every other step.
             if (blinkStartTimer > 0) { blinkStartTimer--; }
-            if (blinkStartTimer > 1) {
+            if (blinkStartTimer > 0) {
                 if (gameObject.name == "SKULL")
                 {
                     mySR.color = new Color(255f, 255f, 255f, alpha);
@@ -63,7 +63,7 @@ public partial class MenuSKULL : MonoBehaviour {
                 }
             }
 
-            if (blinkStartTimer <= 1)
+            if (blinkStartTimer <= 0)
             {
                 mySR.color = origColor;
             }
