@@ -96,12 +96,12 @@ public class LevelManager : MonoBehaviour
         pressUnPause = Input.GetButton("Play");
         pressMainMenu = Input.GetButton("Menu");
 
-        // Start toggles once per press: while time stands still (after either pause) it resumes,
-        // otherwise it pauses.
+        // Start toggles once per press: while paused (by either pause) it resumes, otherwise it
+        // pauses.
         if (Input.GetButtonDown("StartButton"))
         {
 
-            if (Time.timeScale == 0)
+            if (paused)
             {
                 UnPauseGame();
             }
@@ -564,7 +564,7 @@ public class LevelManager : MonoBehaviour
     {
         unPausePC.SetActive(true);
         gameMainMenuPC.SetActive(true);
-        // Unlike PauseGame, this leaves the static paused flag untouched.
+        paused = true;
         if (GameObject.Find("BlueHeadPlayer").GetComponent<MyController>().firstAttack == true)
         {
             PlayerPrefs.SetInt("Normal", 2);

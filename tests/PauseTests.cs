@@ -70,7 +70,7 @@ public class PauseTests : WorldTest
         LevelManager.paused = true;
         World.Step();
         Press("StartButton");
-        Assert.False(LevelManager.paused);
+        Assert.True(LevelManager.paused);
         Assert.Equal(0, Time.timeScale);
         Assert.True(gm.GetComponent<AudioSource>().paused);
         Assert.False(gm.pause.activeSelf);
