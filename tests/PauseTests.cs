@@ -70,12 +70,35 @@ public class PauseTests : WorldTest
         LevelManager.paused = true;
         World.Step();
         Press("StartButton");
-        Assert.False(LevelManager.paused);
+        Assert.True(LevelManager.paused);
         Assert.Equal(0, Time.timeScale);
         Assert.True(gm.GetComponent<AudioSource>().paused);
         Assert.False(gm.pause.activeSelf);
         Assert.False(gm.gameMainMenu.activeSelf);
         Assert.True(gm.unPausePC.activeSelf);
+    }
+
+    [Fact]
+    public void WhilePausedPlayResumesStartTogglesAndMenuGoesBack()
+    {
+        Player();
+        var gm = Level();
+        World.Step();
+        Press("Pause");
+        Press("Play");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(gm.GetComponent<AudioSource>().isPlaying);
+
+        Press("StartButton");
+        Assert.Equal(0, Time.timeScale);
+        World.Step();
+        Press("StartButton");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(gm.pause.activeSelf);
+
+        Press("Pause");
+        Press("Menu");
+        Assert.Equal("main_menu", World.SceneName);
     }
 
     [Fact]
