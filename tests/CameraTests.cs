@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 7: the scrolling camera, its level markers, and the game over when the player falls behind.</summary>
+/// <summary>The scrolling camera, its level markers, and the game over when the player falls behind.</summary>
 public class CameraTests : WorldTest
 {
     /// <summary>A camera body driven by CameraMovement at moveSpeed × 0.02 units a second.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 25: timed effects that fly, hide, blink or go.</summary>
+/// <summary>Timed effects that fly, hide, blink or go.</summary>
 public class EffectTests : WorldTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 22: hazards, traps and moving props.</summary>
+/// <summary>Hazards, traps and moving props.</summary>
 public class HazardTests : WorldTest
 {
     static T Prop<T>(string name, float x, float y, float collider = 0) where T : Component

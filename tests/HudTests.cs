@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 8: the HUD, blood meter and extra-life milestones that every level manager keeps.</summary>
+/// <summary>The HUD, blood meter and extra-life milestones that every level manager keeps.</summary>
 public class HudTests : WorldTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 3: the story intro and the title.</summary>
+/// <summary>The story intro and the title.</summary>
 public class IntroTests : WorldTest
 {
     /// <summary>A story text of this name, unseen, fading in for 30 steps and out for 30 more.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 16: level eight, its turrets, spinners and boss, and its manager GMLevelEight.</summary>
+/// <summary>Level eight, its turrets, spinners and boss, and its manager GMLevelEight.</summary>
 public class LevelEightTests : WorldTest
 {
     private static LEFirstBoss Boss(float x, float top, float bottom)

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 19: level eleven, its water stars, the shark boss and its manager GMELEVEN.</summary>
+/// <summary>Level eleven, its water stars, the shark boss and its manager GMELEVEN.</summary>
 public class LevelElevenTests : WorldTest
 {
     static WaterStar Star(GameObject go)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: level five, its waves and rocks, and its three bosses with their orbs.</summary>
+/// <summary>Level five, its waves and rocks, and its three bosses with their orbs.</summary>
 public class LevelFiveTests : WorldTest
 {
     [Fact]

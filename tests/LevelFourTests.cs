@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: level four, its stars and flyers, and its final boss with the purple orbs.</summary>
+/// <summary>Level four, its stars and flyers, and its final boss with the purple orbs.</summary>
 public class LevelFourTests : WorldTest
 {
     [Fact]

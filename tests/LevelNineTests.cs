@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: level nine, its bat waves, its enemies, the two skull masks and their volcano.</summary>
+/// <summary>Level nine, its bat waves, its enemies, the two skull masks and their volcano.</summary>
 public class LevelNineTests : WorldTest
 {
     private static GMLevelNine Level(float leaveX)

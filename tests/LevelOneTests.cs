@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 9: level one, its bat waves and its boss, the bald wizard.</summary>
+/// <summary>Level one, its bat waves and its boss, the bald wizard.</summary>
 public class LevelOneTests : WorldTest
 {
     /// <summary>Level one's manager and markers, and the player out of the bats' way.</summary>

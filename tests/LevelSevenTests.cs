@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15: level seven, its bee waves, the demonic bear and the blue gem.</summary>
+/// <summary>Level seven, its bee waves, the demonic bear and the blue gem.</summary>
 public class LevelSevenTests : WorldTest
 {
     [Fact]

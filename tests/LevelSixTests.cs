@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 14: level six, its sand enemies and snakes, the sand bosses and the red gem.</summary>
+/// <summary>Level six, its sand enemies and snakes, the sand bosses and the red gem.</summary>
 public class LevelSixTests : WorldTest
 {
     [Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 18: level ten, its bosses and their blasts.</summary>
+/// <summary>Level ten, its bosses and their blasts.</summary>
 public class LevelTenTests : WorldTest
 {
     static GameObject At(string name, float x, float y, params Type[] types)

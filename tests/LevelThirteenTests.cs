@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 21: level thirteen, its fire bat waves, its boss and its manager GMTHIRTEEN.</summary>
+/// <summary>Level thirteen, its fire bat waves, its boss and its manager GMTHIRTEEN.</summary>
 public class LevelThirteenTests : WorldTest
 {
     static SkullyFireBats FireBat(GameObject at, string name)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 11: level three and its boss, the purple bat.</summary>
+/// <summary>Level three and its boss, the purple bat.</summary>
 public class LevelThreeTests : WorldTest
 {
     [Theory]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 20: level twelve, its waves and its manager GMTWELVE.</summary>
+/// <summary>Level twelve, its waves and its manager GMTWELVE.</summary>
 public class LevelTwelveTests : WorldTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: level two and its boss, the green bat.</summary>
+/// <summary>Level two and its boss, the green bat.</summary>
 public class LevelTwoTests : WorldTest
 {
     [Fact]

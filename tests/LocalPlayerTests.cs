@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 24: on a networked game only the player this machine owns runs its controller.</summary>
+/// <summary>On a networked game only the player this machine owns runs its controller.</summary>
 public class LocalPlayerTests : WorldTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 1: the main menu, LevelManager and the scripts beside it.</summary>
+/// <summary>The main menu, LevelManager and the scripts beside it.</summary>
 public class MenuTests : WorldTest
 {
     /// <summary>A LevelManager with a fresh object, text or slider in every field a scene would fill.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 2: pause, resume and back to the menu inside a level.</summary>
+/// <summary>Pause, resume and back to the menu inside a level.</summary>
 public class PauseTests : WorldTest
 {
     /// <summary>A level's LevelManager with its music playing, the pause button shown and the pause screen's buttons hidden.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: the player on "BlueHeadPlayer".</summary>
+/// <summary>The player on "BlueHeadPlayer".</summary>
 public class PlayerTests : WorldTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 6: pickups and power: enemy drops, the medallion, the gems and the ultimate ball.</summary>
+/// <summary>Pickups and power: enemy drops, the medallion, the gems and the ultimate ball.</summary>
 public class PowerTests : WorldTest
 {
     static GameObject Drop(bool big, float x) =>

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 23: the ram boss, its glowing blasts, and the purple ram with its horn.</summary>
+/// <summary>The ram boss, its glowing blasts, and the purple ram with its horn.</summary>
 public class RamBossTests : WorldTest
 {
     static GameObject Blast(string name, Color color = default)

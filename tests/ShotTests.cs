@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: the player's shots, the pooled hit sparks they leave, and the player's shield.</summary>
+/// <summary>The player's shots, the pooled hit sparks they leave, and the player's shield.</summary>
 public class ShotTests : WorldTest
 {
     /// <summary>"PRESPAWNOBJECTS" with a prefab in every field; the two hit sparks hide themselves after 0.2 s.</summary>
