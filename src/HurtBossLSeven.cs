@@ -194,16 +194,3 @@ public class HurtBossLSeven : MonoBehaviour
         }
     }
 }
-
-public class IntroDeathBat : MonoBehaviour
-{
-    private void Start()
-    {
-
-    }
-
-    private void Update()
-    {
-
-    }
-}
