@@ -62,8 +62,8 @@ public partial class FlyingRocks : MonoBehaviour {
 		
 		if(health <= 0) {
 			
-			int letsSeeOne = UnityEngine.Random.Range(0, 1);
-			int letsSeeTwo = UnityEngine.Random.Range(0, 100);
+			int letsSeeOne = Random.Range(0, 1);
+			int letsSeeTwo = Random.Range(0, 100);
 			if(letsSeeOne == 0) {
 				if(letsSeeTwo >= 0 && letsSeeTwo <= 45) {
 					Instantiate(powerThingBig,transform.position,Quaternion.Euler(0,0,0));

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -125,23 +124,23 @@ public class GMTHIRTEEN : MonoBehaviour
 
     public void GmAddRetry()
     {
-        this.myRetry++;
-        this.myRetrysGUI.text = this.myRetry.ToString();
-        PlayerPrefs.SetInt("Retrys", this.myRetry);
+        myRetry++;
+        myRetrysGUI.text = myRetry.ToString();
+        PlayerPrefs.SetInt("Retrys", myRetry);
     }
 
     public void GmAddScore()
     {
-        this.mySCore++;
-        this.myScoreGUI.text = this.mySCore.ToString();
-        PlayerPrefs.SetInt("Kills", this.mySCore);
+        mySCore++;
+        myScoreGUI.text = mySCore.ToString();
+        PlayerPrefs.SetInt("Kills", mySCore);
     }
 
     public void GmAddCoin()
     {
-       this.myCoin++;
-       this.myCoinGUI.text = this.myCoin.ToString();
-       PlayerPrefs.SetInt("Diamonds", this.myCoin);
+       myCoin++;
+       myCoinGUI.text = myCoin.ToString();
+       PlayerPrefs.SetInt("Diamonds", myCoin);
     }
 
     /// <summary>
@@ -414,6 +413,6 @@ public class GMTHIRTEEN : MonoBehaviour
 
     public void EnemySpawner()
     {
-        int _randomEnemy = UnityEngine.Random.Range(0, 1);
+        int _randomEnemy = Random.Range(0, 1);
     }
 }

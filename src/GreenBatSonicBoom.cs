@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -47,7 +46,7 @@ public class GreenBatSonicBoom : MonoBehaviour {
 		}
 
 		// Integer Random.Range excludes the upper bound, so this gives 0 to 3.
-		timeToBreak = UnityEngine.Random.Range (0, 4);
+		timeToBreak = Random.Range (0, 4);
 
 		switch(timeToBreak)
 		{

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -40,7 +39,7 @@ public class GreenBatTele : MonoBehaviour {
 
 				if (rightSide == true) {
 					// Gives 0 or 1, choosing the upper or the lower left corner with equal chance.
-					move = UnityEngine.Random.Range (0, 2);
+					move = Random.Range (0, 2);
 
 					switch (move) {
 					case 0:

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -56,7 +55,7 @@ public class Health : MonoBehaviour{
 			Instantiate (explosion, transform.position, Quaternion.identity);
 
 			// Gives 0 to 9: one chance in ten of the big drop, otherwise the small one.
-			switch (UnityEngine.Random.Range (0, 10)) {
+			switch (Random.Range (0, 10)) {
 			case 0:
 				Instantiate (powerThingBig, transform.position, Quaternion.Euler (0f, 0f, 0f));
 				break;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -48,32 +47,32 @@ public class HurtBossLSeven : MonoBehaviour
             bossScript.levelSeven = false;
             // Counts down once per physics step at timeScale 0.3. With a 0.02 s fixed step, 30
             // steps last 0.6 s of game time, about 2 s of real time.
-            if (this.cutSceneTimer > 0)
+            if (cutSceneTimer > 0)
             {
-                this.cutSceneTimer--;
+                cutSceneTimer--;
                 Time.timeScale = 0.3f;
-                this.blueGem.transform.position = new Vector2(base.transform.position.x - 1f, base.transform.position.y);
+                blueGem.transform.position = new Vector2(transform.position.x - 1f, transform.position.y);
 
                 // batDead makes the gem activate only once, although its position is set on every
                 // step of the countdown.
-                if (!this.batDead)
+                if (!batDead)
                 {
-                    this.blueGem.SetActive(true);
-                    this.batDead = true;
+                    blueGem.SetActive(true);
+                    batDead = true;
                 }
             }
             // Repeats every step while health stays at or below zero. Each step spawns two
             // explosions at x ±3 and y −5 to +4 around the hit-box. The bear is removed 2 s after
             // the first Destroy call.
-            if (this.cutSceneTimer <= 0)
+            if (cutSceneTimer <= 0)
             {
-                Instantiate(this.explosion, new Vector2(base.transform.position.x + UnityEngine.Random.Range(-3f, 3f), base.transform.position.y + UnityEngine.Random.Range(-5f, 4f)), Quaternion.identity);
-                Instantiate(this.explosionNew, new Vector2(base.transform.position.x + UnityEngine.Random.Range(-3f, 3f), base.transform.position.y + UnityEngine.Random.Range(-5f, 4f)), Quaternion.identity);
+                Instantiate(explosion, new Vector2(transform.position.x + Random.Range(-3f, 3f), transform.position.y + Random.Range(-5f, 4f)), Quaternion.identity);
+                Instantiate(explosionNew, new Vector2(transform.position.x + Random.Range(-3f, 3f), transform.position.y + Random.Range(-5f, 4f)), Quaternion.identity);
                 GameObject.Find("Push").GetComponent<BoxCollider2D>().enabled = false;
                 GetComponent<CircleCollider2D>().enabled = false;
                 Time.timeScale = 1f;
                 Destroy(GameObject.Find("DemonicBear"), 2f);
-                this.blueGem.transform.position = base.transform.position;
+                blueGem.transform.position = transform.position;
             }
         }
 
@@ -87,7 +86,7 @@ public class HurtBossLSeven : MonoBehaviour
         // two spawns every 2 s.
         if (spawnBees && startSpawn)
         {
-            this.InvokeRepeating("Bees", 2f, 2f);
+            InvokeRepeating("Bees", 2f, 2f);
             startSpawn = false;
         }
 
@@ -97,7 +96,7 @@ public class HurtBossLSeven : MonoBehaviour
         }
         if (spawnMOREBees && startMORESpawn)
         {
-            this.InvokeRepeating("BeesMORE", 2f, 2f);
+            InvokeRepeating("BeesMORE", 2f, 2f);
             startMORESpawn = false;
         }
     }
@@ -105,13 +104,13 @@ public class HurtBossLSeven : MonoBehaviour
     public void Bees()
     {
         // The integer Range excludes its upper bound, so this picks 0 or 1.
-        switch (UnityEngine.Random.Range(0, 2))
+        switch (Random.Range(0, 2))
         {
             case 0:
                 {
                     // Spawns 8 units right of the camera, at a height one to five units above the
                     // hit-box.
-                    Instantiate(beesObject, new Vector2(GameObject.Find("Main Camera").transform.position.x + 8, UnityEngine.Random.Range(transform.position.y + 5, transform.position.y + 1)), Quaternion.identity);
+                    Instantiate(beesObject, new Vector2(GameObject.Find("Main Camera").transform.position.x + 8, Random.Range(transform.position.y + 5, transform.position.y + 1)), Quaternion.identity);
                     break;
                 }
             case 1:
@@ -127,11 +126,11 @@ public class HurtBossLSeven : MonoBehaviour
     /// </summary>
     public void BeesMORE()
     {
-        switch (UnityEngine.Random.Range(0, 2))
+        switch (Random.Range(0, 2))
         {
             case 0:
                 {
-                    Instantiate(beesObject, new Vector2(GameObject.Find("Main Camera").transform.position.x + 8, UnityEngine.Random.Range(transform.position.y + 5, transform.position.y + 1)), Quaternion.identity);
+                    Instantiate(beesObject, new Vector2(GameObject.Find("Main Camera").transform.position.x + 8, Random.Range(transform.position.y + 5, transform.position.y + 1)), Quaternion.identity);
                     break;
                 }
             case 1:

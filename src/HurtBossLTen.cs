@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -32,7 +31,7 @@ public class HurtBossLTen : MonoBehaviour
             GetComponent<CircleCollider2D>().enabled = false;
             // Runs every step while health is at or below zero, one explosion per step. The boss
             // is removed 2 s after the first Destroy call.
-            Instantiate(this.explosion, new Vector2(base.transform.position.x + UnityEngine.Random.Range(-3f, 3f), base.transform.position.y + UnityEngine.Random.Range(-5f, 4f)), Quaternion.identity);
+            Instantiate(explosion, new Vector2(transform.position.x + Random.Range(-3f, 3f), transform.position.y + Random.Range(-5f, 4f)), Quaternion.identity);
             Destroy(GameObject.Find("DemonicBearTen"), 2f);
         }
     }

@@ -62,7 +62,7 @@ public class LaserMovement : MonoBehaviour {
 						if (!preSPAWNOBJECTS.powerHitSparkList [i].activeInHierarchy) {
 							// The spark appears one unit ahead of the shot and up to half a unit
 							// above or below it.
-							preSPAWNOBJECTS.powerHitSparkList [i].transform.position = new Vector2 (transform.position.x + 1, transform.position.y + UnityEngine.Random.Range(-.5f, .5f));
+							preSPAWNOBJECTS.powerHitSparkList [i].transform.position = new Vector2 (transform.position.x + 1, transform.position.y + Random.Range(-.5f, .5f));
 							preSPAWNOBJECTS.powerHitSparkList [i].transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 0));
 							preSPAWNOBJECTS.powerHitSparkList [i].SetActive (true);
 							// If every spark is already active, no spark appears and the shot
@@ -79,7 +79,7 @@ public class LaserMovement : MonoBehaviour {
 				if (gameObject.tag == "Lazer") {
 					for (int i = 0; i < preSPAWNOBJECTS.regHitSparkList.Count; ++i) {
 						if (!preSPAWNOBJECTS.regHitSparkList [i].activeInHierarchy) {
-							preSPAWNOBJECTS.regHitSparkList [i].transform.position = new Vector2 (transform.position.x + 1, transform.position.y + UnityEngine.Random.Range(-.5f, .5f));
+							preSPAWNOBJECTS.regHitSparkList [i].transform.position = new Vector2 (transform.position.x + 1, transform.position.y + Random.Range(-.5f, .5f));
 							preSPAWNOBJECTS.regHitSparkList [i].transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 0));
 							preSPAWNOBJECTS.regHitSparkList [i].SetActive (true);
 							gameObject.SetActive (false);

@@ -31,8 +31,8 @@ public class MoleDie : MonoBehaviour {
 			Instantiate (blood, transform.position, Quaternion.identity);	
 			Destroy (this.gameObject);
 			enabled = false;
-            int randomNumPower = UnityEngine.Random.Range(0, 1);
-            int randomPowerChance = UnityEngine.Random.Range(0, 100);
+            int randomNumPower = Random.Range(0, 1);
+            int randomPowerChance = Random.Range(0, 100);
             if (randomNumPower == 0)
             {
                 if(randomPowerChance >= 0 && randomPowerChance <= 45)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 using UnityEngine.SceneManagement;
 /// <summary>
@@ -31,7 +30,7 @@ public class OrbPurpleBoss : MonoBehaviour
 
         // The integer Random.Range excludes its maximum, so only 0 (up at 5) or 1 (down at 5) is
         // picked.
-        switch (UnityEngine.Random.Range(0, 2))
+        switch (Random.Range(0, 2))
            {
 
            case 0:

@@ -85,7 +85,7 @@ public class WolfBossMovement : MonoBehaviour
             // and restores normal time. Removal comes 2 s later.
             if (cutSceneTimer <= 0)
             {
-                Instantiate(explosion, new Vector2(transform.position.x + UnityEngine.Random.Range(-3f, 3f), transform.position.y + UnityEngine.Random.Range(-5f, 4f)), Quaternion.identity);
+                Instantiate(explosion, new Vector2(transform.position.x + Random.Range(-3f, 3f), transform.position.y + Random.Range(-5f, 4f)), Quaternion.identity);
                 GetComponent<EdgeCollider2D>().enabled = false;
                 Time.timeScale = 1f;
                 Destroy(gameObject, 2f);
