@@ -13,7 +13,7 @@ public class FireLevelFive : MonoBehaviour {
 	void FixedUpdate () {
 	// Starts the animation once the camera is within 11 units to the left of the fire.
 	if(cTrans.position.x > transform.position.x - 11) {
-		myAnim.enabled = (true);
+		myAnim.enabled = true;
 	}
 	
 	if(cTrans.position.x > transform.position.x + 11) {

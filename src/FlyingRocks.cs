@@ -36,7 +36,7 @@ public partial class FlyingRocks : MonoBehaviour {
 		myRB = GetComponent<Rigidbody2D>();
 		mySR = GetComponent<SpriteRenderer>();
 		
-		myColor = (GetComponent<SpriteRenderer>().color);
+		myColor = GetComponent<SpriteRenderer>().color;
 		if(GameObject.Find("LevelFive")) {
 			// cameraSpot is only assigned when a LevelFive object exists, and FixedUpdate reads it
 			// every step.

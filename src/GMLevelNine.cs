@@ -603,7 +603,7 @@ public class GMLevelNine : MonoBehaviour
 			
 			// The x offset is a whole number from -7 to 9 around the camera; y is the camera's
 			// own.
-			GameObject lineTemp3 = (GameObject)Instantiate(lightingBlue, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.Euler(0, 0, 0));
+			Instantiate(lightingBlue, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.Euler(0, 0, 0));
 			break;
 		case 1:	
 			
@@ -621,7 +621,7 @@ public class GMLevelNine : MonoBehaviour
 		{
 		case 0:	
 			
-			GameObject lineTemp3 = (GameObject)Instantiate(lightingBVeryFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.identity);
+			Instantiate(lightingBVeryFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.identity);
 			break;
 		case 1:	
 			
@@ -639,7 +639,7 @@ public class GMLevelNine : MonoBehaviour
 		{
 		case 0:	
 			
-			GameObject lineTemp3 = (GameObject)Instantiate(lightingBVeryFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.identity);
+			Instantiate(lightingBVeryFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.identity);
 			break;
 		case 1:	
 			
@@ -658,7 +658,7 @@ public class GMLevelNine : MonoBehaviour
 		case 0:	
 			
 			// Tilted 10 degrees about z.
-			GameObject lineTemp3 = (GameObject)Instantiate(lightingBlueFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.Euler(0,0,10));
+			Instantiate(lightingBlueFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.Euler(0,0,10));
 			break;
 		case 1:	
 			
@@ -676,7 +676,7 @@ public class GMLevelNine : MonoBehaviour
 		{
 		case 0:	
 			
-			GameObject lineTemp3 = (GameObject)Instantiate(lightingBlueFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.Euler(0,0,10));
+			Instantiate(lightingBlueFar, new Vector2(cameraRB.transform.position.x + Random.Range(-7,10), cameraRB.transform.position.y), Quaternion.Euler(0,0,10));
 			break;
 		case 1:	
 			
@@ -695,18 +695,18 @@ public class GMLevelNine : MonoBehaviour
 		{
 		case 0:	
 			
-			GameObject smallRock1 = (GameObject)Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
+			Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
 			break;
 		case 1:	
 
-			GameObject smallRock2 = (GameObject)Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
-			GameObject smallRock3 = (GameObject)Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
-			GameObject smallRock4 = (GameObject)Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
+			Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
+			Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
+			Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
 			break;
 		case 2:	
 
-			GameObject smallRock5 = (GameObject)Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
-			GameObject smallRock6 = (GameObject)Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
+			Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
+			Instantiate(fallingRocks, new Vector2(cameraRB.transform.position.x + Random.Range(-5,12), cameraRB.transform.position.y + 8), Quaternion.Euler(0,0,0));
 
 			break;
 		
@@ -723,7 +723,7 @@ public class GMLevelNine : MonoBehaviour
 		case 0:	
 			
 			// Bats appear 12 units right of the camera at a y offset from -5 to 4.
-			GameObject lineTemp3 = (GameObject)Instantiate(purpleBat, new Vector2(cameraRB.transform.position.x + 12, cameraRB.transform.position.y + Random.Range(-5, 5)), Quaternion.identity);
+			Instantiate(purpleBat, new Vector2(cameraRB.transform.position.x + 12, cameraRB.transform.position.y + Random.Range(-5, 5)), Quaternion.identity);
 			break;
 		case 1:	
 			

@@ -166,7 +166,7 @@ public class GMLevelSix : MonoBehaviour
                 {
 
                     // Spawned 15 units right of and 5.5 units below the camera.
-                    Instantiate(snake, new Vector2((cameraRB).transform.position.x + 15, (cameraRB).transform.position.y - 5.5f), Quaternion.identity);
+                    Instantiate(snake, new Vector2(cameraRB.transform.position.x + 15, cameraRB.transform.position.y - 5.5f), Quaternion.identity);
                     // 300 fixed steps is 6 seconds at Unity's default 0.02 s step.
                     snakeTimer = 300;
 
@@ -187,21 +187,21 @@ public class GMLevelSix : MonoBehaviour
     {
 
         myRetry++;
-        myRetrysGUI.text = (myRetry).ToString();
+        myRetrysGUI.text = myRetry.ToString();
         PlayerPrefs.SetInt("Retrys", myRetry);
     }
     public void GmAddScore()
     {
 
         mySCore++;
-        myScoreGUI.text = (mySCore).ToString();
+        myScoreGUI.text = mySCore.ToString();
         PlayerPrefs.SetInt("Kills", mySCore);
     }
     public void GmAddCoin()
     {
 
         myCoin++;
-        myCoinGUI.text = (myCoin).ToString();
+        myCoinGUI.text = myCoin.ToString();
         PlayerPrefs.SetInt("Diamonds", myCoin);
     }
 
@@ -387,7 +387,7 @@ public class GMLevelSix : MonoBehaviour
         // Medallion award is 120 points. The new total is saved at once, so FixedUpdate reads it
         // in its next step.
         myPoints = myPoints + 120;
-        myPointsGUI.text = (myPoints).ToString();
+        myPointsGUI.text = myPoints.ToString();
         PlayerPrefs.SetInt("Points", myPoints);
 
 
@@ -543,7 +543,7 @@ public class GMLevelSix : MonoBehaviour
         }
         // Big award is 80 points.
         myPoints = myPoints + 80;
-        myPointsGUI.text = (myPoints).ToString();
+        myPointsGUI.text = myPoints.ToString();
         PlayerPrefs.SetInt("Points", myPoints);
 
 
@@ -697,7 +697,7 @@ public class GMLevelSix : MonoBehaviour
 
         // Small award is 15 points.
         myPoints = myPoints + 15;
-        myPointsGUI.text = (myPoints).ToString();
+        myPointsGUI.text = myPoints.ToString();
         PlayerPrefs.SetInt("Points", myPoints);
 
 

@@ -91,7 +91,7 @@ public class GMTHIRTEEN : MonoBehaviour
         player = GameObject.Find("BlueHeadPlayer");
         // The slider gets the value before clamping. The slider bounds what it shows itself, and
         // the field is clamped below for the next step.
-        myBloodGUI.value = (float)myBloodMeter;
+        myBloodGUI.value = myBloodMeter;
         if (myBloodMeter < 0)
         {
             myBloodMeter = 0;
@@ -151,7 +151,7 @@ public class GMTHIRTEEN : MonoBehaviour
     {
         myBloodMeter++;
         myBloodMeter++;
-        myBloodGUI.value = (float)myBloodMeter;
+        myBloodGUI.value = myBloodMeter;
     }
 
     /// <summary>

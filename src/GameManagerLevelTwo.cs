@@ -178,21 +178,21 @@ public class GameManagerLevelTwo : MonoBehaviour
       public void GmAddRetry()
     {
         myRetry++;
-        myRetrysGUI.text = (myRetry.ToString());
+        myRetrysGUI.text = myRetry.ToString();
         PlayerPrefs.SetInt ("Retrys", myRetry);
     }
 
     public void GmAddScore()
     {
         mySCore++;
-        myScoreGUI.text = (mySCore.ToString());
+        myScoreGUI.text = mySCore.ToString();
         PlayerPrefs.SetInt("Kills", mySCore);
     }
 
     public void GmAddCoin()
 	{
 		myCoin++;
-		myCoinGUI.text = (myCoin.ToString());
+		myCoinGUI.text = myCoin.ToString();
 		PlayerPrefs.SetInt ("Diamonds", myCoin);
 	}
 
@@ -363,7 +363,7 @@ public class GameManagerLevelTwo : MonoBehaviour
         // This is the Medalion value. Big adds 80 and Small adds 15. For example, 9950 plus 120
         // gives 10070, which pays the first band on the next call.
         myPoints=myPoints+120;
-        myPointsGUI.text = (myPoints.ToString());
+        myPointsGUI.text = myPoints.ToString();
         PlayerPrefs.SetInt ("Points", myPoints);
     }
 
@@ -516,7 +516,7 @@ public class GameManagerLevelTwo : MonoBehaviour
       }
 
         myPoints=myPoints+80;
-        myPointsGUI.text = (myPoints.ToString());
+        myPointsGUI.text = myPoints.ToString();
         PlayerPrefs.SetInt ("Points", myPoints);
     }
 
@@ -669,7 +669,7 @@ public class GameManagerLevelTwo : MonoBehaviour
       }
 
         myPoints=myPoints+15;
-        myPointsGUI.text = (myPoints.ToString());
+        myPointsGUI.text = myPoints.ToString();
         PlayerPrefs.SetInt ("Points", myPoints);
     }
 

@@ -79,7 +79,7 @@ public class LevelFiveEnemy : MonoBehaviour {
 		if (follow) {
 			enemyRB.velocity = Vector2.zero;
 			// A factor of 0.01 closes 1% of the remaining gap each physics step.
-			transform.position = Vector2.Lerp ((Vector2)transform.position, (Vector2)player.transform.position, 0.01f);
+			transform.position = Vector2.Lerp (transform.position, player.transform.position, 0.01f);
 			
 			//FACE PLAYER
 			if (player.transform.position.x > transform.position.x && facingLeft) {

@@ -44,25 +44,25 @@ public class MonsterRamPurple : MonoBehaviour
             // shots per cycle. After each reload, checkpoints above hornTime are skipped.
             if(hornTimer == 100)
             {
-                GameObject newHorn = Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
+                Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
             }
             if (hornTimer == 75)
             {
-                GameObject newHorn = Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
+                Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
             }
             if (hornTimer == 50)
             {
-                GameObject newHorn = Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
+                Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
             }
             if (hornTimer == 25)
             {
-                GameObject newHorn = Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
+                Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
             }
 
             // A hornTime of zero or less fires every step.
             if (hornTimer <= 0)
             {
-                GameObject newHorn = Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
+                Instantiate(hornBlast, new Vector2(hornSpot.position.x + 1, hornSpot.position.y - 2), Quaternion.identity);
                 hornTimer = hornTime;
             }
         }
