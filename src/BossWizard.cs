@@ -346,18 +346,18 @@ public partial class BossWizard : MonoBehaviour
     }
     void EnemyOnTheLeft()
     {
-        int num = Random.Range(0, 2);
-        float num1 = -5f;
-        float num2 = 6f;
-        switch (num)
+        int randNum = Random.Range(0, 2);
+        float lowOffset = -5f;
+        float highOffset = 6f;
+        switch (randNum)
         {
             case 0:
                 // The spawn point is 14 units left of the camera, at a height between -5 and 6
                 // from it. Case 1 mirrors this to between -6 and 5.
-                Instantiate(enemyLeft, new Vector2(cameraRB.transform.position.x - 14f, cameraRB.transform.position.y + Random.Range(num2, num1)), Quaternion.identity);
+                Instantiate(enemyLeft, new Vector2(cameraRB.transform.position.x - 14f, cameraRB.transform.position.y + Random.Range(highOffset, lowOffset)), Quaternion.identity);
                 break;
             case 1:
-                Instantiate(enemyLeft, new Vector2(cameraRB.transform.position.x - 14, cameraRB.transform.position.y - Random.Range(num2, num1)), Quaternion.identity);
+                Instantiate(enemyLeft, new Vector2(cameraRB.transform.position.x - 14, cameraRB.transform.position.y - Random.Range(highOffset, lowOffset)), Quaternion.identity);
                 break;
 
         }
@@ -366,33 +366,33 @@ public partial class BossWizard : MonoBehaviour
 
     void EnemyOnTheRight()
     {
-        int num = Random.Range(0, 2);
-        float num1 = -5f;
-        float num2 = 6f;
-        switch (num)
+        int randNum = Random.Range(0, 2);
+        float lowOffset = -5f;
+        float highOffset = 6f;
+        switch (randNum)
         {
             case 0:
-                Instantiate(enemyRight, new Vector2(cameraRB.transform.position.x + 14, cameraRB.transform.position.y + Random.Range(num2, num1)), Quaternion.identity);
+                Instantiate(enemyRight, new Vector2(cameraRB.transform.position.x + 14, cameraRB.transform.position.y + Random.Range(highOffset, lowOffset)), Quaternion.identity);
                 break;
             case 1:
-                Instantiate(enemyRight, new Vector2(cameraRB.transform.position.x + 14, cameraRB.transform.position.y - Random.Range(num2, num1)), Quaternion.identity);
+                Instantiate(enemyRight, new Vector2(cameraRB.transform.position.x + 14, cameraRB.transform.position.y - Random.Range(highOffset, lowOffset)), Quaternion.identity);
                 break;
         }
     }
     void EnemyOnBothSides()
     {
-        int num = Random.Range(0, 2);
-        float num1 = 3f;
-        float num2 = -4f;
-        switch (num)
+        int randNum = Random.Range(0, 2);
+        float highOffset = 3f;
+        float lowOffset = -4f;
+        switch (randNum)
         {
             case 0:
-                Instantiate(enemyRight, new Vector2(cameraRB.transform.position.x + 14, cameraRB.transform.position.y + Random.Range(num1, num2)), Quaternion.identity);
+                Instantiate(enemyRight, new Vector2(cameraRB.transform.position.x + 14, cameraRB.transform.position.y + Random.Range(highOffset, lowOffset)), Quaternion.identity);
                 break;
             case 1:
                 // Each call spawns one bat from a random side, at a height between -4 and 3 from
                 // the camera.
-                Instantiate(enemyLeft, new Vector2(cameraRB.transform.position.x - 14, cameraRB.transform.position.y + Random.Range(num1, num2)), Quaternion.identity);
+                Instantiate(enemyLeft, new Vector2(cameraRB.transform.position.x - 14, cameraRB.transform.position.y + Random.Range(highOffset, lowOffset)), Quaternion.identity);
                 break;
         }
     }

@@ -216,8 +216,8 @@ public class CameraMovement : MonoBehaviour
 
                 Destroy(EndObject);
 
-                HurtBoss wizardFirst = GameObject.Find("DamageSpots").GetComponent<HurtBoss>();
-                wizardFirst.intro = false;
+                HurtBoss wizardHurtboss = GameObject.Find("DamageSpots").GetComponent<HurtBoss>();
+                wizardHurtboss.intro = false;
 
             }
         }

@@ -229,16 +229,16 @@ public partial class EpicHeadLeft : MonoBehaviour
                     topSix = false;
                     stageOne = true;
                     stageOneTimer = false;
-                    int newSpot = Random.Range(0, 3);
-                    if (newSpot == 0)
+                    int rand = Random.Range(0, 3);
+                    if (rand == 0)
                     {
                         countDown = countDownTimeOne;
                     }
-                    if (newSpot == 1)
+                    if (rand == 1)
                     {
                         countDown = countDownTimeTwo;
                     }
-                    if (newSpot == 2)
+                    if (rand == 2)
                     {
                         countDown = countDownTimeThree;
                     }
@@ -393,9 +393,9 @@ public partial class EpicHeadLeft : MonoBehaviour
     void Flip()
     {
         facingLeft = !facingLeft;
-        Vector3 playerScale = transform.localScale;
-        playerScale.x *= -1;
-        transform.localScale = playerScale;
+        Vector3 theScale = transform.localScale;
+        theScale.x *= -1;
+        transform.localScale = theScale;
     }
 
     /// <summary>

@@ -578,8 +578,8 @@ public partial class FinalBatMovement : MonoBehaviour
                         {
                             // Integer Random.Range(0, 2) yields 0 or 1, an even chance of starting
                             // up or down.
-                            int leftOrRight = Random.Range(0, 2);
-                            switch (leftOrRight)
+                            int upOrDown = Random.Range(0, 2);
+                            switch (upOrDown)
                             {
                                 case 0:
                                     myRB.velocity = new Vector2(cameraRB.velocity.x, -500 * Time.deltaTime);
@@ -658,8 +658,8 @@ public partial class FinalBatMovement : MonoBehaviour
                     {
                         if (gotToLeftSide)
                         {
-                            int leftOrRight = Random.Range(0, 2);
-                            switch (leftOrRight)
+                            int upOrDown = Random.Range(0, 2);
+                            switch (upOrDown)
                             {
                                 case 0:
                                     myRB.velocity = new Vector2(cameraRB.velocity.x, -500 * Time.deltaTime);

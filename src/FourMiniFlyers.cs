@@ -20,7 +20,7 @@ public class FourMiniFlyers : MonoBehaviour {
 	
 	public int health;
 	private int gotHit = 0; 
-	private int placeHolder;
+	private int overshoot;
 	
 	
 	public bool firstMove;
@@ -45,7 +45,7 @@ public class FourMiniFlyers : MonoBehaviour {
 		gameManagerFour = GameObject.Find("GameManager").GetComponent<GameManagerLevelFour>();
 		// Integer range with exclusive max: 2 or 3 units of overshoot past the camera's centre
 		// line.
-		placeHolder = Random.Range(2,4);
+		overshoot = Random.Range(2,4);
 		if(myRB.transform.position.y > cameraRB.transform.position.y) {
 			aboveCenter = true;
 		}
@@ -137,9 +137,9 @@ public class FourMiniFlyers : MonoBehaviour {
 		
 		if(secondMove == true) {
 			if(stillAbove == true) {
-				// Example: camera y 0, placeHolder 3. A flyer that started below climbs past 0 to
+				// Example: camera y 0, overshoot 3. A flyer that started below climbs past 0 to
 				// y 3, then turns down.
-				if(myRB.transform.position.y >= cameraRB.transform.position.y + placeHolder) {
+				if(myRB.transform.position.y >= cameraRB.transform.position.y + overshoot) {
 				myRB.velocity = new Vector2(-5,-5);
 				stillAbove = false;
 				secondMove = false;
@@ -147,7 +147,7 @@ public class FourMiniFlyers : MonoBehaviour {
 			}
 			
 			if(stillUnder == true) {
-				if(myRB.transform.position.y <= cameraRB.transform.position.y - placeHolder) {
+				if(myRB.transform.position.y <= cameraRB.transform.position.y - overshoot) {
 				myRB.velocity = new Vector2(-5,5);
 				stillUnder = false;
 				secondMove = false;

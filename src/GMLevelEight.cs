@@ -636,8 +636,8 @@ public class GMLevelEight : MonoBehaviour
     {
         // Random.Range(0, 1) always returns 0, so only enemy three is spawned. Its height offset
         // of -6 to 6 gives -6 to 5.
-        int a = Random.Range(0, 1);
-        switch (a)
+        int myRandomEnemy = Random.Range(0, 1);
+        switch (myRandomEnemy)
         {
             case 0:
                 Instantiate(newEnemyThree, new Vector3(cameraRB.transform.position.x + 14, cameraRB.transform.position.y + Random.Range(-6, 6), 0), Quaternion.identity);

@@ -635,9 +635,9 @@ public class GMLevelSeven : MonoBehaviour
 
     void EnemySpawner2()
     {
-        int myEnemyOneSpawn = Random.Range(0, 1);
+        int myEnemyThreeSpawn = Random.Range(0, 1);
 
-        if (myEnemyOneSpawn == 0)
+        if (myEnemyThreeSpawn == 0)
         {
             // Integer ranges give an x offset of 5 to 8 and a y offset of -6 to 5.
             Instantiate(newEnemyThree, new Vector3(cameraRB.transform.position.x + Random.Range(5, 9), cameraRB.transform.position.y + Random.Range(-6, 6), 0), Quaternion.identity);

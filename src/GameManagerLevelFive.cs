@@ -591,9 +591,9 @@ public class GameManagerLevelFive : MonoBehaviour
     public void EnemySpawner()
     {
 
-        int num1 = Random.Range(0, 1);
+        int myRandomEnemy = Random.Range(0, 1);
 
-        switch (num1)
+        switch (myRandomEnemy)
         {
             case 0:
                 // Enemies appear 20 units ahead of the camera, within 5.5 units above or below its

@@ -378,10 +378,10 @@ public partial class MORHBAT : MonoBehaviour
         // and 91 to 98 drops nothing.
         if (health <= 0)
         {
-            int ComponentRecieverInt = Random.Range(0, 1);
+            int randomInt = Random.Range(0, 1);
             int GenerateRandomCrystal = Random.Range(0, 100);
 
-            if (ComponentRecieverInt == 0)
+            if (randomInt == 0)
             {
                 if (GenerateRandomCrystal >= 0 && GenerateRandomCrystal <= 45)
                 {
