@@ -12,26 +12,4 @@ public class LocalPlayerScript : NetworkBehaviour {
             GetComponent<MyController>().enabled = true;
         }
 	}
-
-    void UNetVersion()
-    {
-
-    }
-
-    /// <summary>
-    /// Writes nothing and reports no change to sync.
-    /// </summary>
-    public override bool OnSerialize(NetworkWriter writer, bool forceAll)
-    {
-        bool didWriteSomething = false;
-
-
-
-        return didWriteSomething;
-    }
-
-    public override void OnDeserialize(NetworkReader reader, bool initialState)
-    {
-
-    }
 }
