@@ -62,7 +62,7 @@ public class GMLevelNine : MonoBehaviour
 		myRetrysGUI.text = PlayerPrefs.GetInt("Retrys").ToString();
 		myPointsGUI.text = PlayerPrefs.GetInt("Points").ToString();
 
-		mySCore = PlayerPrefs.GetInt("Kills");;
+		mySCore = PlayerPrefs.GetInt("Kills");
 		myCoin = PlayerPrefs.GetInt("Diamonds");
 
 		// The scene must hold an active object named LeaveLevel; otherwise Find returns null and

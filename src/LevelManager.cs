@@ -505,7 +505,7 @@ public class LevelManager : MonoBehaviour
 
             // The saved balance becomes myCoin minus the price, not Diamonds minus the price.
             // myCoin must therefore still equal Diamonds. For example, 3500 gems gives 500.
-            myCoin -= 3000; ;
+            myCoin -= 3000;
             PlayerPrefs.SetInt("Diamonds", myCoin);
             hpOne.SetActive(false);
             hpTwo.SetActive(true);
@@ -522,7 +522,7 @@ public class LevelManager : MonoBehaviour
         {
             PlayerPrefs.SetInt("MaxHealth", 10);
 
-            myCoin -= 4000; ;
+            myCoin -= 4000;
                 PlayerPrefs.SetInt("Diamonds", myCoin);
                 hpTwo.SetActive(false);
                 hpThree.SetActive(true);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shown behaviour only sets onPlayer on contact with the player.
+/// Only sets onPlayer on contact with the player.
 /// </summary>
 public class PurpleBatMiniBottom : MonoBehaviour
 {
@@ -53,7 +53,7 @@ public class PurpleBatMiniBottom : MonoBehaviour
         {
 
        
-            // Nothing shown clears this flag, so it stays true after the first contact.
+            // Nothing clears this flag, so it stays true after the first contact.
             onPlayer = true;
            
        

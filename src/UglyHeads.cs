@@ -92,7 +92,7 @@ public partial class UglyHeads : MonoBehaviour {
             mySR.color = Color.white;
             if (!readyToTurn)
             {
-              transform.localScale = Vector2.MoveTowards(transform.localScale, new Vector2 (.5f, .5f), .05f);;
+              transform.localScale = Vector2.MoveTowards(transform.localScale, new Vector2 (.5f, .5f), .05f);
             }
         }
 

@@ -388,7 +388,7 @@ public partial class WaterStar : MonoBehaviour {
     }
 
     /// <summary>
-    /// Called both from the death branch in FixedUpdate and from the trigger below.
+    /// Called from the trigger below, once per kill.
     /// </summary>
     void AddScore()
     {
