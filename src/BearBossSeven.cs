@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class BearBossSeven : MonoBehaviour
+public class BearBossSeven : MonoBehaviour
 {
     private Color origColor;
     /// <summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class BossWizard : MonoBehaviour
+public class BossWizard : MonoBehaviour
 {
     private Color myColor;
     private Color myOriginalC;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 
-public partial class EpicHeadLeft : MonoBehaviour
+public class EpicHeadLeft : MonoBehaviour
 {
     private Color origColor;
     public Material material;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-public partial class EpicHeadRight : MonoBehaviour
+public class EpicHeadRight : MonoBehaviour
 {
     private Color origColor;
     public Material material;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class FBShield : MonoBehaviour
+public class FBShield : MonoBehaviour
 {
     private Color origColor;
     private SpriteRenderer mySR;

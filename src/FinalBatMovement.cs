@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 using UnityEngine.UI;
 
-public partial class FinalBatMovement : MonoBehaviour
+public class FinalBatMovement : MonoBehaviour
 {
     private Color origColor;
     /// <summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class FinalMiniBatLeftS : MonoBehaviour
+public class FinalMiniBatLeftS : MonoBehaviour
 {
 	private Color origColor;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class FinalMiniBatRightS : MonoBehaviour {
+public class FinalMiniBatRightS : MonoBehaviour {
 	private Color origColor;
 	/// <summary>
 	/// Subtracted per hit in OnTriggerEnter2D. The enemy dies on the first FixedUpdate where this

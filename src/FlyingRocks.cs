@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class FlyingRocks : MonoBehaviour {
+public class FlyingRocks : MonoBehaviour {
 	private Color myColor;
 	private Color myOriginalC;
 	public int health;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public partial class LevelTenStuff : MonoBehaviour {
+public class LevelTenStuff : MonoBehaviour {
     private Color flashScreenOrigColor;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class LightBallMini : MonoBehaviour {
+public class LightBallMini : MonoBehaviour {
 	private Color origColor;
 
 	// Use this for initialization

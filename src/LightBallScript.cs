@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public partial class LightBallScript : MonoBehaviour {
+public class LightBallScript : MonoBehaviour {
 	private Color origColor;
 
 	void Start () {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class MORHBAT : MonoBehaviour
+public class MORHBAT : MonoBehaviour
 {
     private Color origColor;
     public int health;

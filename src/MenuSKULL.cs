@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public partial class MenuSKULL : MonoBehaviour {
+public class MenuSKULL : MonoBehaviour {
     private Color origColor;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class MovePower : MonoBehaviour {
+public class MovePower : MonoBehaviour {
 	private Color myC;
 	private GameObject player;
 	private Transform powerObject;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class RamGlow : MonoBehaviour {
+public class RamGlow : MonoBehaviour {
     private Color myColor;
     private Color myOriginalC;
     private Rigidbody2D myRB;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class SandBoss : MonoBehaviour {
+public class SandBoss : MonoBehaviour {
     private Color myColor;
     private Color origColor;
     public Material material;

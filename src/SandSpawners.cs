@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class SandSpawners : MonoBehaviour {
+public class SandSpawners : MonoBehaviour {
     private Color origColor;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class SandSpawnersBoss : MonoBehaviour {
+public class SandSpawnersBoss : MonoBehaviour {
     private Color origColor;
     public Material material;
     public Material spriteMaterial;

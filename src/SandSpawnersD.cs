@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class SandSpawnersD : MonoBehaviour {
+public class SandSpawnersD : MonoBehaviour {
     private Color origColor;
     public float disFromMe;
     public GameObject WARNING;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class ShieldScript : MonoBehaviour {
+public class ShieldScript : MonoBehaviour {
     private Color origColor;
     public Material material;
     public Material spriteMaterial;

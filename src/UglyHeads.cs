@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class UglyHeads : MonoBehaviour {
+public class UglyHeads : MonoBehaviour {
     private Color origColor;
 
     public int health;

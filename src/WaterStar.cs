@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public partial class WaterStar : MonoBehaviour {
+public class WaterStar : MonoBehaviour {
     private Color origColor;
 
     SpriteRenderer enemySR;
